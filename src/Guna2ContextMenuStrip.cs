@@ -1,0 +1,27 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Guna.UI2.WinForms
+{
+    [ToolboxBitmap(typeof(ContextMenuStrip))]
+    [Description("A ContextMenuStrip component.")]
+    public class Guna2ContextMenuStrip : ContextMenuStrip
+    {
+        private Guna2ToolStripProfessionalRenderer renderStyle;
+
+        [Browsable(false)]
+        [Description("Gets a value that indicates whether the Component is currently in design mode.")]
+        public bool IsDesignMode { get; }
+
+        /// <summary>
+        /// Content serialization makes the designer write the renderer's inner properties instead
+        /// of assigning a new instance.
+        /// </summary>
+        [Browsable(true)]
+        [Category("Guna Properties")]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        [Description("The style to be applied when rendering the context menu strip.")]
+        public virtual Guna2ToolStripProfessionalRenderer RenderStyle { get; set; }
+    }
+}
