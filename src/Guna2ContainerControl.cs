@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Suite;
 
 namespace Guna.UI2.WinForms
@@ -65,7 +66,7 @@ namespace Guna.UI2.WinForms
         [Description("The BackColor that will fill the control.")]
         [Browsable(true)]
         [DefaultValue(typeof(Color), "White")]
-        public virtual Color FillColor { get; set; }
+        public virtual Color FillColor { get { return fillColor; } set { fillColor = value; } }
 
         /// <summary>
         /// An empty string converts to Color.Empty, so with no color set the designer writes
@@ -105,5 +106,19 @@ namespace Guna.UI2.WinForms
         [Description("If true, the background will allow a transparent color.")]
         public virtual bool UseTransparentBackground { get; set; }
         #endregion Properties
+
+        public Guna2ContainerControl()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+            CustomizableEdges = new CustomizableEdges();
+            ShadowDecoration = new ShadowDecoration();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            GraphicsHelper.PaintControl(this, e.Graphics, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, FillColor, Color.Empty,
+                LinearGradientMode.Horizontal, BorderColor, BorderThickness, BorderStyle, CustomBorderColor, CustomBorderThickness).Dispose();
+            base.OnPaint(e);
+        }
     }
 }

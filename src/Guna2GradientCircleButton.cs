@@ -474,5 +474,19 @@ namespace Guna.UI2.WinForms
         {
             get;
         }
+
+        public DialogResult DialogResult
+        {
+            get { return dialogResult; }
+            set { dialogResult = value; }
+        }
+
+        public void NotifyDefault(bool value)
+        {
+        }
+
+        public void PerformClick()
+        {
+        }
     }
 }

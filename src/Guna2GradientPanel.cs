@@ -1,4 +1,5 @@
 using Guna.UI2.WinForms.Interfaces;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Suite;
 using System.ComponentModel;
 using System.Drawing;
@@ -178,6 +179,20 @@ namespace Guna.UI2.WinForms
         {
             get;
             set;
+        }
+
+        public Guna2GradientPanel()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+            CustomizableEdges = new CustomizableEdges();
+            ShadowDecoration = new ShadowDecoration();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            GraphicsHelper.PaintControl(this, e.Graphics, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, FillColor, FillColor2,
+                GradientMode, BorderColor, BorderThickness, BorderStyle, CustomBorderColor, CustomBorderThickness).Dispose();
+            base.OnPaint(e);
         }
     }
 }

@@ -278,5 +278,11 @@ namespace Guna.UI2.WinForms
 		}
 		public event EventHandler LostFocus;
 		public event EventHandler GotFocus;
+		public void BeginInit()
+		{
+		}
+		public void EndInit()
+		{
+		}
 	}
 }

@@ -1,9 +1,11 @@
 using Guna.UI2.WinForms.Enums;
 using Guna.UI2.WinForms.Interfaces;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Suite;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Drawing.Drawing2D;
 namespace Guna.UI2.WinForms
 {
 	/// <summary>
@@ -126,6 +128,18 @@ namespace Guna.UI2.WinForms
 		{
 			get;
 			set;
+		}
+		public Guna2Panel()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+			CustomizableEdges = new CustomizableEdges();
+			ShadowDecoration = new ShadowDecoration();
+		}
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			GraphicsHelper.PaintControl(this, e.Graphics, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, FillColor, Color.Empty,
+				LinearGradientMode.Horizontal, BorderColor, BorderThickness, BorderStyle, CustomBorderColor, CustomBorderThickness).Dispose();
+			base.OnPaint(e);
 		}
 	}
 }

@@ -5,6 +5,10 @@ using Guna.UI2.WinForms.Suite;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using Guna.UI2.WinForms.Helpers;
 namespace Guna.UI2.WinForms
 {
 	/// <summary>
@@ -111,8 +115,51 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(null)]
 		public string ImageLocation
 		{
-			get;
-			set;
+			get { return _imageLocation; }
+			set
+			{
+				_imageLocation = value;
+				if (string.IsNullOrEmpty(value))
+					base.ImageLocation = value;
+				else
+					Load(value);
+			}
+		}
+		public Guna2PictureBox()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+			CustomizableEdges = new CustomizableEdges();
+			ShadowDecoration = new ShadowDecoration();
+			FillColor = Color.White;
+		}
+		/// <summary>
+		/// The image inside the rounded shape, placed as SizeMode says, turned and mirrored.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			var g = e.Graphics;
+			using (var path = GraphicsHelper.PaintControl(this, g, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, FillColor, Color.Empty,
+				LinearGradientMode.Horizontal, Color.Empty, 0, DashStyle.Solid, Color.Empty, Padding.Empty))
+			{
+				if (Image == null)
+					return;
+				var shape = path.GetBounds();
+				var size = Image.Size;
+				var rect = new RectangleF(shape.Location, size);
+				if (SizeMode == PictureBoxSizeMode.StretchImage)
+					rect = shape;
+				else if (SizeMode == PictureBoxSizeMode.CenterImage)
+					rect.Offset((shape.Width - size.Width) / 2, (shape.Height - size.Height) / 2);
+				else if (SizeMode == PictureBoxSizeMode.Zoom)
+				{
+					float scale = Math.Min(shape.Width / size.Width, shape.Height / size.Height);
+					rect = new RectangleF(shape.X + (shape.Width - size.Width * scale) / 2, shape.Y + (shape.Height - size.Height * scale) / 2, size.Width * scale, size.Height * scale);
+				}
+				g.SetClip(path);
+				GraphicsHelper.RotateFlip(g, rect, ImageRotate, ImageFlip);
+				g.DrawImage(Image, rect);
+				g.ResetTransform();
+			}
 		}
 	}
 }

@@ -1,0 +1,7 @@
+namespace Guna.UI2.Material.Animation
+{
+    public class AnimationManager
+    {
+
+    }
+}

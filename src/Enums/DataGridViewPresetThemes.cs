@@ -1,0 +1,7 @@
+namespace Guna.UI2.WinForms.Enums
+{
+    public enum DataGridViewPresetThemes
+    {
+        Default
+    }
+}

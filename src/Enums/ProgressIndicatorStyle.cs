@@ -1,0 +1,8 @@
+namespace Guna.UI2.WinForms.Enums
+{
+    public enum ProgressIndicatorStyle
+    {
+        Default,
+        Windows
+    }
+}

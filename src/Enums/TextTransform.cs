@@ -1,0 +1,9 @@
+namespace Guna.UI2.WinForms.Enums
+{
+    public enum TextTransform
+    {
+        None,
+        UpperCase,
+        LowerCase
+    }
+}

@@ -1,0 +1,6 @@
+namespace Guna.UI2.WinForms.Interfaces
+{
+    public interface IControl
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Guna.UI2.WinForms
+{
+    public class OldResizeHandler
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace Guna.UI2.WinForms.Suite
+{
+    public class CustomizableEdgesConverter : ExpandableObjectConverter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Guna.UI2.WinForms.Suite
+{
+    public class ShadowForm : Form
+    {
+
+    }
+}

@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Guna.UI2.Tests
+{
+    /// <summary>
+    /// Puts a control on a form as a designer would, and draws it.
+    /// </summary>
+    internal static class TestUtil
+    {
+        public static T OnForm<T>(T control, int width, int height) where T : Control
+        {
+            var form = new Form { BackColor = Color.Lime, ClientSize = new Size(width + 20, height + 20) };
+            control.SetBounds(10, 10, width, height);
+            form.Controls.Add(control);
+            form.CreateControl();
+            return control;
+        }
+
+        public static Bitmap Draw(Control control)
+        {
+            var bmp = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bmp, new Rectangle(0, 0, control.Width, control.Height));
+            return bmp;
+        }
+
+        /// <summary>
+        /// True where a pixel is near a colour (antialiasing aside).
+        /// </summary>
+        public static bool Near(Color a, Color b, int tolerance = 40)
+        {
+            return System.Math.Abs(a.R - b.R) + System.Math.Abs(a.G - b.G) + System.Math.Abs(a.B - b.B) <= tolerance;
+        }
+    }
+}
