@@ -1,5 +1,6 @@
 using Guna.UI2.Material.Animation;
 using Guna.UI2.WinForms.Enums;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Interfaces;
 using Guna.UI2.WinForms.Suite;
 using System;
@@ -84,13 +85,13 @@ namespace Guna.UI2.WinForms
 		[Browsable(true)]
 		[DefaultValue(false)]
 		[Description("If true, the border on the control is rounded off automatically.")]
-		public virtual bool AutoRoundedCorners { get; set; }
+		public virtual bool AutoRoundedCorners { get { return autoRoundedCorners; } set { autoRoundedCorners = value; Invalidate(); } }
 
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[TypeConverter(typeof(CustomizableEdgesConverter))]
 		[Description("Style the control's border sides.")]
-		public virtual CustomizableEdges CustomizableEdges { get; set; }
+		public virtual CustomizableEdges CustomizableEdges { get { return customizableEdges; } set { customizableEdges = value; Invalidate(); } }
 
 		/// <summary>
 		/// Content serialization makes the designer write the state's members onto the existing
@@ -99,27 +100,27 @@ namespace Guna.UI2.WinForms
 		[Description("The properties that will be applied when the control is in a checked state.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Browsable(true)]
-		public virtual ToggleSwitchState CheckedState { get; set; }
+		public virtual ToggleSwitchState CheckedState { get { return checkedState; } set { checkedState = value; Invalidate(); } }
 
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Description("The properties that will be applied when the control is in an unchecked state.")]
-		public virtual ToggleSwitchState UncheckedState { get; set; }
+		public virtual ToggleSwitchState UncheckedState { get { return uncheckedState; } set { uncheckedState = value; Invalidate(); } }
 
 		[Browsable(true)]
 		[DefaultValue(false)]
 		[Description("If true, the control will be animated while interacting with the mouse.")]
-		public virtual bool Animated { get; set; }
+		public virtual bool Animated { get { return animated; } set { animated = value; } }
 
 		[DefaultValue(DashStyle.Solid)]
 		[Browsable(true)]
 		[Description("The css-like style of the border. You can customize the border to meet your design needs.")]
-		public virtual DashStyle BorderStyle { get; set; }
+		public virtual DashStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
 		[Description("Shadow property of the control.")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Browsable(true)]
-		public virtual ShadowDecoration ShadowDecoration { get; set; }
+		public virtual ShadowDecoration ShadowDecoration { get { return shadowDecoration; } set { shadowDecoration = value; Invalidate(); } }
 
 		/// <summary>
 		/// The designer writes Checked only when it differs from DefaultValue, so the initial value
@@ -128,13 +129,66 @@ namespace Guna.UI2.WinForms
 		[Description("The properties that will be applied when the control is checked.")]
 		[DefaultValue(false)]
 		[Browsable(true)]
-		public virtual bool Checked { get; set; }
+		public virtual bool Checked
+		{
+			get { return isChecked; }
+			set
+			{
+				if (isChecked == value)
+					return;
+				isChecked = value;
+				if (animated)
+					animationManager.StartNewAnimation(value);
+				else
+					animationManager.SetProgress(value ? 1 : 0);
+				Invalidate();
+				CheckedChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
 
 		[DefaultValue(false)]
 		[Browsable(true)]
 		[Description("If true, the background will allow a transparent color.")]
-		public virtual bool UseTransparentBackground { get; set; }
+		public virtual bool UseTransparentBackground { get { return useTransparentBackground; } set { useTransparentBackground = value; Invalidate(); } }
 
 		public event EventHandler CheckedChanged;
+
+		public Guna2ToggleSwitch()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+			animationManager.OnAnimationProgress += (s, e) => Invalidate();
+			Size = new Size(35, 20);
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			Checked = !Checked;
+			base.OnClick(e);
+		}
+
+		/// <summary>
+		/// The track in the state's colours and the round thumb at the right end when checked, the
+		/// left end when not; while animating, both part way between.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			double progress = animationManager.GetProgress();
+			Func<Func<ToggleSwitchState, Color>, Color> color = part => GraphicsHelper.Blend(part(uncheckedState), part(checkedState), progress);
+			using (var path = GraphicsHelper.PaintControl(this, e.Graphics, useTransparentBackground, 0, autoRoundedCorners, customizableEdges, shadowDecoration, color(state => state.FillColor), Color.Empty,
+				LinearGradientMode.Horizontal, color(state => state.BorderColor), 1, borderStyle, Color.Empty, Padding.Empty))
+			{
+				var track = path.GetBounds();
+				thumbHeight = thumbWidth = Math.Max(0, (int)track.Height - 4);
+				thumbY = (int)track.Y + 2;
+				thumbX = (int)(track.X + 2 + (track.Width - 4 - thumbWidth) * progress);
+				using (var brush = new SolidBrush(color(state => state.InnerColor)))
+				using (var pen = new Pen(color(state => state.InnerBorderColor)))
+				{
+					e.Graphics.FillEllipse(brush, thumbX, thumbY, thumbWidth, thumbHeight);
+					e.Graphics.DrawEllipse(pen, thumbX, thumbY, thumbWidth, thumbHeight);
+				}
+			}
+			base.OnPaint(e);
+		}
 	}
 }

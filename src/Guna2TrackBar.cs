@@ -1,10 +1,12 @@
 using Guna.UI2.Designer;
 using Guna.UI2.WinForms.Enums;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Interfaces;
 using Guna.UI2.WinForms.Suite;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Guna.UI2.WinForms
@@ -67,7 +69,7 @@ namespace Guna.UI2.WinForms
 		public virtual bool IndicateFocus { get; set; }
 
 		[Browsable(false)]
-		public virtual MouseState MouseState { get; }
+		public virtual MouseState MouseState { get; private set; }
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Browsable(true)]
@@ -82,7 +84,7 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(true)]
 		[Browsable(false)]
 		[Category("Behaviour")]
-		public virtual bool UseSelectable { get; set; }
+		public virtual bool UseSelectable { get { return useSelectable; } set { useSelectable = value; SetStyle(ControlStyles.Selectable, value); } }
 
 		[Description("If true, the focus feedback will be displayed, otherwise false.")]
 		[Category("Appearance")]
@@ -97,27 +99,39 @@ namespace Guna.UI2.WinForms
 		[Browsable(true)]
 		[DefaultValue(50)]
 		[Description("The trackbar's current value.")]
-		public virtual int Value { get; set; }
+		public virtual int Value
+		{
+			get { return value; }
+			set
+			{
+				value = Math.Max(minimum, Math.Min(maximum, value));
+				if (this.value == value)
+					return;
+				this.value = value;
+				Invalidate();
+				ValueChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
 
 		[Description("The trackbar's minimum value.")]
 		[DefaultValue(0)]
 		[Browsable(true)]
-		public virtual int Minimum { get; set; }
+		public virtual int Minimum { get { return minimum; } set { minimum = value; maximum = Math.Max(minimum, maximum); Value = this.value; Invalidate(); } }
 
 		[Description("The trackbar's maximum value.")]
 		[Browsable(true)]
 		[DefaultValue(100)]
-		public virtual int Maximum { get; set; }
+		public virtual int Maximum { get { return maximum; } set { maximum = value; minimum = Math.Min(minimum, maximum); Value = this.value; Invalidate(); } }
 
 		[DefaultValue(1)]
 		[Browsable(true)]
 		[Description("The trackbar's small change.")]
-		public virtual int SmallChange { get; set; }
+		public virtual int SmallChange { get { return smallChange; } set { smallChange = value; } }
 
 		[Browsable(true)]
 		[Description("The trackbar's large change.")]
 		[DefaultValue(5)]
-		public virtual int LargeChange { get; set; }
+		public virtual int LargeChange { get { return largeChange; } set { largeChange = value; } }
 
 		/// <summary>
 		/// Default is 10 partitions for the wheel step.
@@ -127,19 +141,158 @@ namespace Guna.UI2.WinForms
 		[Browsable(true)]
 		public virtual int MouseWheelBarPartitions { get; set; }
 
-		[DefaultValue(typeof(Color), "160, 113 225")]
+		[DefaultValue(typeof(Color), "160, 113, 225")]
 		[Description("The trackbar's thumb color.")]
 		[Browsable(true)]
-		public virtual Color ThumbColor { get; set; }
+		public virtual Color ThumbColor { get { return thumbColor; } set { thumbColor = value; Invalidate(); } }
 
 		[DefaultValue(typeof(Color), "193, 200, 207")]
 		[Description("The trackbar's fill color.")]
 		[Browsable(true)]
-		public virtual Color FillColor { get; set; }
+		public virtual Color FillColor { get { return fillColor; } set { fillColor = value; Invalidate(); } }
 
 		[Description("Gets or Sets the style of the trackbar.")]
 		[DefaultValue(TrackBarStyle.Default)]
 		[Browsable(true)]
 		public virtual TrackBarStyle Style { get; set; }
+
+		private bool thumbHovered;
+
+		public Guna2TrackBar()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+			UseSelectable = true;
+			MouseWheelBarPartitions = 10;
+			HoverState = hoverState = new TrackBarState();
+			Size = new Size(300, 23);
+		}
+
+		private int ThumbSize => Math.Max(4, Math.Min(Height - 2, 16));
+
+		private Rectangle ThumbRectangle
+		{
+			get
+			{
+				int range = Math.Max(1, maximum - minimum);
+				int x = (int)((Width - ThumbSize) * (long)(value - minimum) / range);
+				return new Rectangle(x, (Height - ThumbSize) / 2, ThumbSize, ThumbSize);
+			}
+		}
+
+		private int ValueAt(int x)
+		{
+			double part = (x - ThumbSize / 2.0) / Math.Max(1, Width - ThumbSize);
+			return minimum + (int)Math.Round(part * (maximum - minimum));
+		}
+
+		/// <summary>
+		/// A move by the user: sets Value and raises Scroll with the kind of move.
+		/// </summary>
+		private void MoveBy(int newValue, ScrollEventType type)
+		{
+			int old = value;
+			Value = newValue;
+			Scroll?.Invoke(this, new ScrollEventArgs(type, old, value));
+		}
+
+		protected override bool IsInputKey(Keys keyData)
+		{
+			return keyData == Keys.Left || keyData == Keys.Right || keyData == Keys.Up || keyData == Keys.Down || base.IsInputKey(keyData);
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Right || e.KeyCode == Keys.Up) MoveBy(value + smallChange, ScrollEventType.SmallIncrement);
+			else if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Down) MoveBy(value - smallChange, ScrollEventType.SmallDecrement);
+			else if (e.KeyCode == Keys.PageUp) MoveBy(value + largeChange, ScrollEventType.LargeIncrement);
+			else if (e.KeyCode == Keys.PageDown) MoveBy(value - largeChange, ScrollEventType.LargeDecrement);
+			else if (e.KeyCode == Keys.Home) MoveBy(minimum, ScrollEventType.First);
+			else if (e.KeyCode == Keys.End) MoveBy(maximum, ScrollEventType.Last);
+			base.OnKeyDown(e);
+		}
+
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			int step = (maximum - minimum) / Math.Max(1, MouseWheelBarPartitions) * e.Delta / wheelDelta;
+			MoveBy(value + step, step > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
+			base.OnMouseWheel(e);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			if (useSelectable)
+				Focus();
+			MouseState = MouseState.Down;
+			isDragging = e.Button == MouseButtons.Left;
+			if (isDragging && !ThumbRectangle.Contains(e.Location))
+				MoveBy(ValueAt(e.X), ScrollEventType.ThumbPosition);
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			if (isDragging)
+				MoveBy(ValueAt(e.X), ScrollEventType.ThumbTrack);
+			thumbHovered = ThumbRectangle.Contains(e.Location);
+			Invalidate();
+			base.OnMouseMove(e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			if (isDragging)
+				MoveBy(value, ScrollEventType.EndScroll);
+			isDragging = false;
+			MouseState = MouseState.Hover;
+			base.OnMouseUp(e);
+		}
+
+		protected override void OnMouseEnter(EventArgs e)
+		{
+			MouseState = MouseState.Hover;
+			base.OnMouseEnter(e);
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			MouseState = MouseState.None;
+			thumbHovered = false;
+			Invalidate();
+			base.OnMouseLeave(e);
+		}
+
+		protected override void OnGotFocus(EventArgs e)
+		{
+			Invalidate();
+			base.OnGotFocus(e);
+		}
+
+		protected override void OnLostFocus(EventArgs e)
+		{
+			Invalidate();
+			base.OnLostFocus(e);
+		}
+
+		/// <summary>
+		/// The track in FillColor, the part before the thumb and the thumb in ThumbColor.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			var g = e.Graphics;
+			g.Clear(BackColor);
+			g.SmoothingMode = SmoothingMode.AntiAlias;
+			var thumb = ThumbRectangle;
+			int y = Height / 2 - 2;
+			using (var fill = new SolidBrush(fillColor))
+			using (var thumbBrush = new SolidBrush(thumbHovered ? GraphicsHelper.Pick(HoverState.ThumbColor, thumbColor) : thumbColor))
+			{
+				g.FillRectangle(fill, ThumbSize / 2, y, Width - ThumbSize, 4);
+				g.FillRectangle(thumbBrush, ThumbSize / 2, y, thumb.X, 4);
+				g.FillEllipse(thumbBrush, thumb);
+			}
+			if (Focused && (IndicateFocus || DisplayFocus))
+				ControlPaint.DrawFocusRectangle(g, ClientRectangle);
+			base.OnPaint(e);
+		}
 	}
 }

@@ -31,5 +31,27 @@ namespace Guna.UI2.Tests
         {
             return System.Math.Abs(a.R - b.R) + System.Math.Abs(a.G - b.G) + System.Math.Abs(a.B - b.B) <= tolerance;
         }
+
+        /// <summary>
+        /// Calls a control's protected handler (OnClick, OnMouseDown ...) as Windows Forms does.
+        /// </summary>
+        public static void Raise(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public,
+                null, System.Array.ConvertAll(args, a => a.GetType()), null).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Lets the form's timers run until done says so or two seconds pass.
+        /// </summary>
+        public static void Pump(System.Func<bool> done)
+        {
+            var end = System.DateTime.Now.AddSeconds(2);
+            while (!done() && System.DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
     }
 }
