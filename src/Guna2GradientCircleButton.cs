@@ -3,7 +3,9 @@ using Guna.UI2.Material.Animation;
 using Guna.UI2.WinForms.Enums;
 using Guna.UI2.WinForms.Interfaces;
 using Guna.UI2.WinForms.Suite;
+using Guna.UI2.WinForms.Helpers;
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -423,44 +425,44 @@ namespace Guna.UI2.WinForms
 
             public override Color BorderColor
             {
-                get;
-                set;
+                get { return Owner.borderColor; }
+                set { Owner.borderColor = value; Owner.Invalidate(); }
             }
 
             public override Color CustomBorderColor
             {
-                get;
-                set;
+                get { return Owner.customBorderColor; }
+                set { Owner.customBorderColor = value; Owner.Invalidate(); }
             }
 
             public override Color FillColor
             {
-                get;
-                set;
+                get { return Owner.fillColor; }
+                set { Owner.fillColor = value; Owner.Invalidate(); }
             }
 
             public override Color FillColor2
             {
-                get;
-                set;
+                get { return Owner.FillColor2; }
+                set { Owner.FillColor2 = value; Owner.Invalidate(); }
             }
 
             public override Color ForeColor
             {
-                get;
-                set;
+                get { return Owner.ForeColor; }
+                set { Owner.ForeColor = value; Owner.Invalidate(); }
             }
 
             public override System.Drawing.Font Font
             {
-                get;
-                set;
+                get { return Owner.Font; }
+                set { Owner.Font = value; Owner.Invalidate(); }
             }
 
             public override Image Image
             {
-                get;
-                set;
+                get { return Owner.image; }
+                set { Owner.image = value; Owner.Invalidate(); }
             }
         }
 
@@ -483,10 +485,295 @@ namespace Guna.UI2.WinForms
 
         public void NotifyDefault(bool value)
         {
+            isDefault = value;
+            Invalidate();
         }
 
         public void PerformClick()
         {
+            if (Enabled)
+                OnClick(EventArgs.Empty);
+        }
+
+        [Browsable(true)]
+        [DefaultValue(typeof(Color), "94, 148, 255")]
+        [Description("The BackColor that will fill the control.")]
+        public virtual Color FillColor
+        {
+            get { return fillColor; }
+            set { fillColor = value; Invalidate(); }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(typeof(Color), "")]
+        [Description("The control's border color.")]
+        public virtual Color BorderColor
+        {
+            get { return borderColor; }
+            set { borderColor = value; Invalidate(); }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(typeof(Color), "")]
+        [Description("Additional border color.")]
+        public virtual Color CustomBorderColor
+        {
+            get { return customBorderColor; }
+            set { customBorderColor = value; Invalidate(); }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(null)]
+        [Description("The control's image.")]
+        public virtual Image Image
+        {
+            get { return image; }
+            set { image = value; Invalidate(); }
+        }
+
+        [Browsable(true)]
+        [DefaultValue(false)]
+        [Description("If true, the control is in a checked state.")]
+        public virtual bool Checked
+        {
+            get { return isChecked; }
+            set
+            {
+                if (isChecked == value)
+                    return;
+                isChecked = value;
+                Animate(CheckedAnimationManager, value);
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public Guna2GradientCircleButton()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor | ControlStyles.Selectable, true);
+            OwnerState = ownerState = new OwnerButtonState { Owner = this };
+            ShadowDecoration = shadowDecoration = new ShadowDecoration();
+            CustomImages = customImages = new ButtonImages();
+            HoverState = hoverState = new GradientButtonState();
+            CheckedState = checkedState = new GradientButtonState();
+            DisabledState = disabledState = new GradientButtonState();
+            AnimationManager = new AnimationManager();
+            HoveredAnimationManager = new AnimationManager();
+            CheckedAnimationManager = new AnimationManager();
+            foreach (var manager in new[] { AnimationManager, HoveredAnimationManager, CheckedAnimationManager })
+                manager.OnAnimationProgress += (s, e) => Invalidate();
+            fillColor = Color.FromArgb(94, 148, 255);
+            FillColor2 = Color.FromArgb(255, 77, 165);
+            ImageSize = new Size(20, 20);
+            Tile = true;
+            PressedColor = Color.Black;
+            PressedDepth = 30;
+            TextAlign = ImageAlign = HorizontalAlignment.Center;
+            TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            Size = new Size(80, 80);
+        }
+
+        /// <summary>
+        /// The button's shape inside rect; the circle button is an ellipse.
+        /// </summary>
+        protected virtual GraphicsPath CreateShape(RectangleF rect)
+        {
+            var path = new GraphicsPath();
+            path.AddEllipse(rect);
+            return path;
+        }
+
+        /// <summary>
+        /// Runs an animation towards on (or off) when Animated, else sets it there at once.
+        /// </summary>
+        private void Animate(AnimationManager manager, bool on)
+        {
+            if (Animated)
+                manager.StartNewAnimation(on);
+            else
+                manager.SetProgress(on ? 1 : 0);
+            Invalidate();
+        }
+
+        /// <summary>
+        /// A colour of the current state: DisabledState when disabled, else the own colour blended
+        /// into HoverState's and then CheckedState's as far as their animations have gone; a
+        /// state's Empty colour means the own one.
+        /// </summary>
+        private Color StateColor(Func<GradientButtonState, Color> part)
+        {
+            var own = part(OwnerState);
+            if (!Enabled)
+                return GraphicsHelper.Pick(part(DisabledState), own);
+            var color = GraphicsHelper.Blend(own, GraphicsHelper.Pick(part(HoverState), own), HoveredAnimationManager.GetProgress());
+            return GraphicsHelper.Blend(color, GraphicsHelper.Pick(part(CheckedState), own), CheckedAnimationManager.GetProgress());
+        }
+
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            var text = TextRenderer.MeasureText(GraphicsHelper.Transform(Text, TextTransform), Font);
+            var size = image == null ? text : Tile ? new Size(Math.Max(text.Width, ImageSize.Width), text.Height + ImageSize.Height + 4) : new Size(text.Width + ImageSize.Width + 4, Math.Max(text.Height, ImageSize.Height));
+            return size + new Size(20 + BorderThickness * 2, 12 + BorderThickness * 2);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            if (DefaultAutoSize)
+                Size = GetPreferredSize(Size.Empty);
+            base.OnLayout(levent);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            PerformLayout();
+            Invalidate();
+            base.OnTextChanged(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (ButtonMode == ButtonMode.ToggleButton)
+                Checked = !Checked;
+            else if (ButtonMode == ButtonMode.RadioButton)
+            {
+                Checked = true;
+                foreach (var other in Parent?.Controls.OfType<Guna2GradientCircleButton>() ?? new Guna2GradientCircleButton[0])
+                    if (other != this && other.ButtonMode == ButtonMode.RadioButton)
+                        other.Checked = false;
+            }
+            var form = FindForm();
+            if (form != null && dialogResult != DialogResult.None)
+                form.DialogResult = dialogResult;
+            base.OnClick(e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
+                PerformClick();
+            base.OnKeyUp(e);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            isHovered = true;
+            mouseState = MouseState.Hover;
+            Animate(HoveredAnimationManager, true);
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            isHovered = isPressed = false;
+            mouseState = MouseState.None;
+            Animate(HoveredAnimationManager, false);
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            Focus();
+            isPressed = e.Button == MouseButtons.Left;
+            mouseState = MouseState.Down;
+            Animate(AnimationManager, isPressed);
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            isPressed = false;
+            mouseState = isHovered ? MouseState.Hover : MouseState.None;
+            Animate(AnimationManager, false);
+            base.OnMouseUp(e);
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            Invalidate();
+            base.OnGotFocus(e);
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            Invalidate();
+            base.OnLostFocus(e);
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            Invalidate();
+            base.OnEnabledChanged(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            graphics = e.Graphics;
+            currentState = !Enabled ? DisabledState : isChecked ? CheckedState : isHovered ? HoverState : OwnerState;
+            GraphicsHelper.PaintBackground(this, graphics, UseTransparentBackground);
+            graphicsPath?.Dispose();
+            graphicsPath = CreateShape(GraphicsHelper.ShapeBounds(ClientRectangle, BorderThickness, ShadowDecoration));
+            GraphicsHelper.PaintShape(graphics, graphicsPath, ShadowDecoration, StateColor(state => state.FillColor), StateColor(state => state.FillColor2), GradientMode,
+                StateColor(state => state.BorderColor), BorderThickness, BorderStyle, StateColor(state => state.CustomBorderColor), CustomBorderThickness);
+            if (AnimationManager.GetProgress() > 0)
+                using (var pressed = new SolidBrush(Color.FromArgb((int)(Math.Max(0, Math.Min(255, PressedDepth)) * AnimationManager.GetProgress()), PressedColor)))
+                    graphics.FillPath(pressed, graphicsPath);
+            if (Focused && !FocusedColor.IsEmpty)
+                GraphicsHelper.DrawBorder(graphics, graphicsPath, FocusedColor, Math.Max(1, BorderThickness), BorderStyle);
+            if (Focused && IndicateFocus)
+                ControlPaint.DrawFocusRectangle(graphics, Rectangle.Inflate(ClientRectangle, -4, -4));
+            PaintContent(Rectangle.Round(graphicsPath.GetBounds()));
+            base.OnPaint(e);
+        }
+
+        /// <summary>
+        /// The image (the custom one for the mouse state, if set) and the text, the image above the
+        /// text when Tile, else beside it as ImageAlign says.
+        /// </summary>
+        private void PaintContent(Rectangle rect)
+        {
+            var current = isPressed ? customImages.PressedImage : isChecked ? customImages.CheckedImage : isHovered ? customImages.HoveredImage : null;
+            var shownImage = current ?? currentState.Image ?? image;
+            var font = currentState.Font ?? Font;
+            var text = GraphicsHelper.Transform(Text, TextTransform);
+            var textSize = graphics.MeasureString(text, font).ToSize();
+            var textRect = rect;
+            if (shownImage != null)
+            {
+                var imageRect = new Rectangle(Point.Empty, ImageSize);
+                if (Tile)
+                {
+                    int top = rect.Y + (rect.Height - ImageSize.Height - (text.Length > 0 ? textSize.Height + 4 : 0)) / 2;
+                    imageRect.Location = new Point(Align(ImageAlign, rect.X, rect.Width, ImageSize.Width), top);
+                    textRect = new Rectangle(rect.X, imageRect.Bottom + 4, rect.Width, textSize.Height);
+                }
+                else
+                {
+                    int left = ImageAlign == HorizontalAlignment.Center ? rect.X + (rect.Width - ImageSize.Width - textSize.Width - 4) / 2 : Align(ImageAlign, rect.X + 8, rect.Width - 16, ImageSize.Width);
+                    imageRect.Location = new Point(left, rect.Y + (rect.Height - ImageSize.Height) / 2);
+                    textRect = ImageAlign == HorizontalAlignment.Right ? Rectangle.FromLTRB(rect.X, rect.Y, imageRect.X - 4, rect.Bottom) : Rectangle.FromLTRB(imageRect.Right + 4, rect.Y, rect.Right, rect.Bottom);
+                }
+                imageRect.Offset(ImageOffset);
+                if (AnimatedGIF && !animatedGif && ImageAnimator.CanAnimate(shownImage))
+                {
+                    animatedGif = true;
+                    ImageAnimator.Animate(shownImage, (s, e) => Invalidate());
+                }
+                if (animatedGif)
+                    ImageAnimator.UpdateFrames(shownImage);
+                graphics.DrawImage(shownImage, imageRect);
+            }
+            textRect.Offset(TextOffset);
+            graphics.TextRenderingHint = TextRenderingHint;
+            using (var brush = new SolidBrush(StateColor(state => state.ForeColor)))
+            using (var format = new StringFormat { LineAlignment = StringAlignment.Center, HotkeyPrefix = TextFormatNoPrefix ? System.Drawing.Text.HotkeyPrefix.None : System.Drawing.Text.HotkeyPrefix.Show })
+            {
+                format.Alignment = TextAlign == HorizontalAlignment.Left ? StringAlignment.Near : TextAlign == HorizontalAlignment.Right ? StringAlignment.Far : StringAlignment.Center;
+                graphics.DrawString(text, font, brush, textRect, format);
+            }
+        }
+
+        private static int Align(HorizontalAlignment align, int start, int width, int size)
+        {
+            return align == HorizontalAlignment.Left ? start : align == HorizontalAlignment.Right ? start + width - size : start + (width - size) / 2;
         }
     }
 }

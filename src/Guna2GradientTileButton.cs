@@ -15,5 +15,10 @@ namespace Guna.UI2.WinForms
             get;
             set;
         }
+
+        public Guna2GradientTileButton()
+        {
+            Tile = true;
+        }
     }
 }

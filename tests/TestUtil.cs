@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Guna.UI2.Tests
 {
     /// <summary>
