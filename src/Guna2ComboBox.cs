@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Guna.UI2.WinForms.Suite;
 using Guna.UI2.WinForms.Enums;
 using Guna.UI2.WinForms.Interfaces;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.Material.Animation;
 
 namespace Guna.UI2.WinForms
@@ -155,7 +156,16 @@ namespace Guna.UI2.WinForms
         [DefaultValue(-1)]
         [Description("The starting or pre-selected index or position in the items list.")]
         [Browsable(true)]
-        public virtual int StartIndex { get; set; }
+        public virtual int StartIndex
+        {
+            get { return startIndex; }
+            set
+            {
+                startIndex = value;
+                if (value >= -1 && value < Items.Count)
+                    SelectedIndex = value;
+            }
+        }
 
         [DefaultValue(typeof(Color), "White")]
         [Description("The BackColor that will fill the control.")]
@@ -277,8 +287,187 @@ namespace Guna.UI2.WinForms
             /// </summary>
             public delegate void AnimationTickEventHandler(object sender, EventArgs e);
             public event AnimationTickEventHandler AnimationTick;
+
+            protected override void WndProc(ref Message m)
+            {
+                base.WndProc(ref m);
+                if (m.Msg == NativeMethods.WM_NCPAINT || m.Msg == NativeMethods.WM_PRINT)
+                    PaintFrame();
+                else if (m.Msg == NativeMethods.WM_NCDESTROY)
+                    ReleaseHandle();
+            }
+
+            /// <summary>
+            /// Fills the list's frame, the window less its client area, in DoubleBufferColor.
+            /// </summary>
+            private void PaintFrame()
+            {
+                if (!NativeMethods.IsWindowVisible(Handle))
+                    return;
+                NativeMethods.GetWindowRect(Handle, out var window);
+                NativeMethods.GetClientRect(Handle, out var client);
+                var origin = new NativeMethods.POINT { X = window.Left, Y = window.Top };
+                NativeMethods.ScreenToClient(Handle, ref origin);
+                NativeMethods.OffsetRect(ref client, -origin.X, -origin.Y);
+                var dc = NativeMethods.GetWindowDC(Handle);
+                try
+                {
+                    NativeMethods.ExcludeClipRect(dc, client.Left, client.Top, client.Right, client.Bottom);
+                    using (var g = Graphics.FromHdc(dc))
+                    using (var brush = new SolidBrush(DoubleBufferColor))
+                        g.FillRectangle(brush, 0, 0, window.Right - window.Left, window.Bottom - window.Top);
+                }
+                finally
+                {
+                    NativeMethods.ReleaseDC(Handle, dc);
+                }
+            }
         }
 
         #endregion
+
+        public Guna2ComboBox()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            base.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            base.DropDownStyle = ComboBoxStyle.DropDownList;
+            ItemHeight = 30;
+            CustomizableEdges = new CustomizableEdges();
+            ShadowDecoration = new ShadowDecoration();
+            ItemsAppearance = itemsAppearance = new ComboBoxItemsAppearance { BackColor = Color.White, ForeColor = Color.Black, SelectedBackColor = Color.FromArgb(94, 148, 255), SelectedForeColor = Color.White };
+            HoverState = hoverState = new ComboBoxState();
+            FocusedColor = Color.FromArgb(136, 191, 255);
+            FocusedState = focusedState = new ComboBoxState { BorderColor = FocusedColor };
+            DisabledState = disabledState = new ComboBoxState();
+            hoverAnimation = new AnimationManager();
+            focusAnimation = new AnimationManager();
+            hoverAnimation.OnAnimationProgress += (s, e) => Invalidate();
+            focusAnimation.OnAnimationProgress += (s, e) => Invalidate();
+            TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
+            StartIndex = -1;
+            FillColor = Color.White;
+            BorderColor = Color.FromArgb(217, 221, 226);
+            BorderThickness = 1;
+            ForeColor = Color.FromArgb(68, 88, 112);
+        }
+
+        /// <summary>
+        /// A colour of the box's state: DisabledState's when disabled, else the own colour blended
+        /// into HoverState's and FocusedState's as far as their animations have gone.
+        /// </summary>
+        private Color StateColor(Func<ComboBoxState, Color> part, Color own)
+        {
+            if (!Enabled)
+                return GraphicsHelper.Pick(part(disabledState), own);
+            var color = GraphicsHelper.Blend(own, GraphicsHelper.Pick(part(hoverState), own), hoverAnimation.GetProgress());
+            return GraphicsHelper.Blend(color, GraphicsHelper.Pick(part(focusedState), own), focusAnimation.GetProgress());
+        }
+
+        private void Animate(AnimationManager manager, bool on)
+        {
+            if (Animated)
+                manager.StartNewAnimation(on);
+            else
+                manager.SetProgress(on ? 1 : 0);
+            Invalidate();
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            state = MouseState.Hover;
+            Animate(hoverAnimation, true);
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            state = MouseState.None;
+            Animate(hoverAnimation, false);
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            isFocused = true;
+            Animate(focusAnimation, true);
+            base.OnGotFocus(e);
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            isFocused = false;
+            Animate(focusAnimation, false);
+            base.OnLostFocus(e);
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            Invalidate();
+            base.OnSelectedIndexChanged(e);
+        }
+
+        /// <summary>
+        /// The box in its state's colours, the selected item's text and the drop-down arrow.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var g = e.Graphics;
+            var foreColor = StateColor(part => part.ForeColor, ForeColor);
+            using (var path = GraphicsHelper.PaintControl(this, g, false, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, StateColor(part => part.FillColor, FillColor), Color.Empty,
+                LinearGradientMode.Horizontal, StateColor(part => part.BorderColor, BorderColor), BorderThickness, BorderStyle, Color.Empty, Padding.Empty))
+            {
+                var rect = Rectangle.Round(path.GetBounds());
+                var arrow = new Point(rect.Right - 15, rect.Y + rect.Height / 2);
+                using (var pen = new Pen(foreColor, 2))
+                    g.DrawLines(pen, new[] { new Point(arrow.X - 4, arrow.Y - 2), new Point(arrow.X, arrow.Y + 2), new Point(arrow.X + 4, arrow.Y - 2) });
+                var textRect = Rectangle.FromLTRB(rect.X + 8, rect.Y, rect.Right - 28, rect.Bottom);
+                textRect.Offset(TextOffset);
+                g.TextRenderingHint = TextRenderingHint;
+                using (var brush = new SolidBrush(foreColor))
+                using (var format = new StringFormat(StringFormatFlags.NoWrap) { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
+                {
+                    format.Alignment = TextAlign == HorizontalAlignment.Left ? StringAlignment.Near : TextAlign == HorizontalAlignment.Right ? StringAlignment.Far : StringAlignment.Center;
+                    if (SelectedIndex >= 0)
+                        g.DrawString(GraphicsHelper.Transform(GetItemText(SelectedItem), TextTransform), Font, brush, textRect, format);
+                }
+            }
+        }
+
+        /// <summary>
+        /// An item of the drop-down list in ItemsAppearance's colours, the selected one in its
+        /// Selected colours.
+        /// </summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            if (e.Index < 0)
+                return;
+            bool selected = (e.State & DrawItemState.Selected) != 0;
+            using (var back = new SolidBrush(selected ? itemsAppearance.SelectedBackColor : itemsAppearance.BackColor))
+            using (var fore = new SolidBrush(selected ? itemsAppearance.SelectedForeColor : itemsAppearance.ForeColor))
+            using (var format = new StringFormat { LineAlignment = StringAlignment.Center })
+            {
+                e.Graphics.FillRectangle(back, e.Bounds);
+                e.Graphics.TextRenderingHint = TextRenderingHint;
+                e.Graphics.DrawString(GraphicsHelper.Transform(GetItemText(Items[e.Index]), TextTransform), e.Font ?? Font, fore, Rectangle.FromLTRB(e.Bounds.X + 4, e.Bounds.Y, e.Bounds.Right, e.Bounds.Bottom), format);
+            }
+            base.OnDrawItem(e);
+        }
+
+        /// <summary>
+        /// Windows sends WM_CTLCOLORLISTBOX with the drop-down list's handle; a FillComboBox takes
+        /// that handle to paint the list's frame.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_CTLCOLORLISTBOX && (fillComboBox == null || fillComboBox.Handle != m.LParam))
+            {
+                fillComboBox?.ReleaseHandle();
+                fillComboBox = new FillComboBox();
+                fillComboBox.AssignHandle(m.LParam);
+            }
+            if (fillComboBox != null)
+                fillComboBox.DoubleBufferColor = FillColor;
+            base.WndProc(ref m);
+        }
     }
 }
