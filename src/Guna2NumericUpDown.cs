@@ -1,5 +1,6 @@
 using Guna.UI2.Designer;
 using Guna.UI2.WinForms.Enums;
+using Guna.UI2.WinForms.Helpers;
 using Guna.UI2.WinForms.Interfaces;
 using Guna.UI2.WinForms.Suite;
 using System;
@@ -199,20 +200,20 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(0)]
 		public int DecimalPlaces
 		{
-			get;
-			set;
+			get { return _numericUpDown.DecimalPlaces; }
+			set { _numericUpDown.DecimalPlaces = value; }
 		}
 		[DefaultValue(false)]
 		public bool Hexadecimal
 		{
-			get;
-			set;
+			get { return _numericUpDown.Hexadecimal; }
+			set { _numericUpDown.Hexadecimal = value; }
 		}
 		[DefaultValue(typeof(decimal), "1")]
 		public decimal Increment
 		{
-			get;
-			set;
+			get { return _numericUpDown.Increment; }
+			set { _numericUpDown.Increment = value; }
 		}
 		/// <summary>
 		/// RefreshProperties.All makes the property grid re-read every property after Maximum or
@@ -223,29 +224,29 @@ namespace Guna.UI2.WinForms
 		[RefreshProperties(RefreshProperties.All)]
 		public decimal Maximum
 		{
-			get;
-			set;
+			get { return _numericUpDown.Maximum; }
+			set { _numericUpDown.Maximum = value; }
 		}
 		[DefaultValue(typeof(decimal), "0")]
 		[RefreshProperties(RefreshProperties.All)]
 		public decimal Minimum
 		{
-			get;
-			set;
+			get { return _numericUpDown.Minimum; }
+			set { _numericUpDown.Minimum = value; }
 		}
 		[DefaultValue(false)]
 		[Localizable(true)]
 		public bool ThousandsSeparator
 		{
-			get;
-			set;
+			get { return _numericUpDown.ThousandsSeparator; }
+			set { _numericUpDown.ThousandsSeparator = value; }
 		}
 		[Bindable(true)]
 		[DefaultValue(typeof(decimal), "0")]
 		public decimal Value
 		{
-			get;
-			set;
+			get { return _numericUpDown.Value; }
+			set { _numericUpDown.Value = value; }
 		}
         /// <summary>
         /// This is hidden from the property grid and from editor completion. Like ForeColor, Font,
@@ -262,27 +263,93 @@ namespace Guna.UI2.WinForms
 		[Description("Sets the Numeric Control's foreground color.")]
 		public Color ForeColor
 		{
-			get;
-			set;
+			get { return _numericUpDown.ForeColor; }
+			set { _numericUpDown.ForeColor = base.ForeColor = value; Invalidate(); }
 		}
 		[Description("Gets or sets the font of the text displayed by the control.")]
 		public Font Font
 		{
-			get;
-			set;
+			get { return _numericUpDown.Font; }
+			set { _numericUpDown.Font = base.Font = value; PerformLayout(); }
 		}
 		[Description("Gets a value indicating whether the control has input focus")]
 		public bool Focused
 		{
-			get;
+			get { return _focusHandler.Focused; }
 		}
 		public event EventHandler LostFocus;
 		public event EventHandler GotFocus;
 		public void BeginInit()
 		{
+			_initializing = true;
+			((ISupportInitialize)_numericUpDown).BeginInit();
 		}
 		public void EndInit()
 		{
+			((ISupportInitialize)_numericUpDown).EndInit();
+			_initializing = false;
+		}
+		public Guna2NumericUpDown()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+			CustomizableEdges = new CustomizableEdges();
+			ShadowDecoration = new ShadowDecoration();
+			_numericUpDown = new NumericUpDownControl();
+			Accelerations = _numericUpDown.Accelerations;
+			_numericUpDown.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e);
+			_numericUpDown.TextChanged += (s, e) => TextChanged?.Invoke(this, e);
+			_focusHandler = new Guna2ControlFocusHandler(_numericUpDown, focused =>
+			{
+				Invalidate();
+				(focused ? GotFocus : LostFocus)?.Invoke(this, EventArgs.Empty);
+			});
+			Controls.Add(_numericUpDown);
+			_helper = new NumericUpDownHelper(this, _numericUpDown);
+			FocusedState = new NumericUpDownState();
+			DisabledState = new NumericUpDownState();
+			UpDownButtonBorderVisible = true;
+			UpDownButtonFillColor = Color.FromArgb(94, 148, 255);
+			UpDownButtonForeColor = Color.FromArgb(80, 0, 0, 0);
+			FillColor = Color.White;
+			BorderColor = Color.FromArgb(213, 218, 223);
+			BorderThickness = 1;
+			ForeColor = Color.Black;
+			Size = new Size(100, 36);
+		}
+		/// <summary>
+		/// A colour of the state: DisabledState's when disabled, FocusedState's when focused; an
+		/// Empty one means the own colour.
+		/// </summary>
+		private Color StateColor(Func<NumericUpDownState, Color> part, Color own)
+		{
+			return GraphicsHelper.Pick(!Enabled ? part(DisabledState) : Focused ? part(FocusedState) : Color.Empty, own);
+		}
+		/// <summary>
+		/// The inner control inside the border, moved by TextOffset, over the fill.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			int inset = BorderThickness + Math.Max(4, BorderRadius / 2);
+			int depth = ShadowDecoration.Enabled ? ShadowDecoration.Depth : 0;
+			_numericUpDown.Width = Math.Max(20, Width - depth - inset - BorderThickness - 2 - TextOffset.X);
+			_numericUpDown.Location = new Point(inset + TextOffset.X, (Height - depth - _numericUpDown.Height) / 2 + TextOffset.Y);
+		}
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			Invalidate();
+			base.OnEnabledChanged(e);
+		}
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			var fill = StateColor(state => state.FillColor, FillColor);
+			_numericUpDown.BackColor = fill;
+			_numericUpDown.ForeColor = StateColor(state => state.ForeColor, base.ForeColor);
+			GraphicsHelper.PaintControl(this, e.Graphics, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, fill, Color.Empty,
+				System.Drawing.Drawing2D.LinearGradientMode.Horizontal, StateColor(state => state.BorderColor, BorderColor), BorderThickness, BorderStyle, Color.Empty, Padding.Empty).Dispose();
+			if (Focused && IndicateFocus)
+				ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -2, -2));
+			base.OnPaint(e);
 		}
 	}
 }

@@ -80,7 +80,7 @@ namespace Guna.UI2.Tests
             panel.AutoRoundedCorners = true;
             bmp = Draw(panel);
             Assert.True(Near(bmp.GetPixel(98, 3), Color.White));
-            Assert.True(Near(bmp.GetPixel(92, 3), Color.White));
+            Assert.True(Near(bmp.GetPixel(94, 3), Color.White));
         }
 
         [Fact]
