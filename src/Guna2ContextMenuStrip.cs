@@ -12,7 +12,7 @@ namespace Guna.UI2.WinForms
 
         [Browsable(false)]
         [Description("Gets a value that indicates whether the Component is currently in design mode.")]
-        public bool IsDesignMode { get; }
+        public bool IsDesignMode { get { return DesignMode; } }
 
         /// <summary>
         /// Content serialization makes the designer write the renderer's inner properties instead
@@ -22,6 +22,11 @@ namespace Guna.UI2.WinForms
         [Category("Guna Properties")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [Description("The style to be applied when rendering the context menu strip.")]
-        public virtual Guna2ToolStripProfessionalRenderer RenderStyle { get; set; }
+        public virtual Guna2ToolStripProfessionalRenderer RenderStyle { get { return renderStyle; } set { Renderer = renderStyle = value; } }
+
+        public Guna2ContextMenuStrip()
+        {
+            RenderStyle = new Guna2ToolStripProfessionalRenderer(this);
+        }
     }
 }

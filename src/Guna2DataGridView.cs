@@ -33,7 +33,15 @@ namespace Guna.UI2.WinForms
         [DisplayName("Theme")]
         [Category("Guna Properties")]
         [DefaultValue(DataGridViewPresetThemes.Default)]
-        public DataGridViewPresetThemes Theme { get; set; }
+        public DataGridViewPresetThemes Theme
+        {
+            get { return theme; }
+            set
+            {
+                theme = value;
+                ApplyTheme(value);
+            }
+        }
 
         /// <summary>
         /// Content serialization makes the designer write out the style object's members instead of
@@ -44,5 +52,41 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         public Guna2DataGridViewThemeStyle ThemeStyle { get; set; }
         #endregion
+
+        public Guna2DataGridView()
+        {
+            ThemeStyle = themeStyle = new Guna2DataGridViewThemeStyle(this);
+            EnableHeadersVisualStyles = false;
+            Theme = theme;
+        }
+
+        /// <summary>
+        /// Default: a plain light look, the header set apart from the rows and alternating rows a
+        /// shade apart.
+        /// </summary>
+        private void ApplyTheme(DataGridViewPresetThemes preset)
+        {
+            var font = new Font("Segoe UI", 9F);
+            themeStyle.BackColor = Color.White;
+            themeStyle.GridColor = Color.FromArgb(231, 229, 255);
+            themeStyle.HeaderStyle.BackColor = Color.FromArgb(100, 88, 255);
+            themeStyle.HeaderStyle.ForeColor = Color.White;
+            themeStyle.HeaderStyle.Font = new Font(font, FontStyle.Bold);
+            themeStyle.HeaderStyle.BorderStyle = DataGridViewHeaderBorderStyle.None;
+            themeStyle.HeaderStyle.HeaightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            themeStyle.HeaderStyle.Height = 24;
+            themeStyle.RowsStyle.BackColor = Color.White;
+            themeStyle.RowsStyle.ForeColor = Color.FromArgb(71, 69, 94);
+            themeStyle.RowsStyle.Font = font;
+            themeStyle.RowsStyle.SelectionBackColor = Color.FromArgb(231, 229, 255);
+            themeStyle.RowsStyle.SelectionForeColor = Color.FromArgb(71, 69, 94);
+            themeStyle.RowsStyle.BorderStyle = DataGridViewCellBorderStyle.SingleHorizontal;
+            themeStyle.RowsStyle.Height = 24;
+            themeStyle.AlternatingRowsStyle.BackColor = Color.FromArgb(247, 248, 249);
+            themeStyle.AlternatingRowsStyle.ForeColor = themeStyle.RowsStyle.ForeColor;
+            themeStyle.AlternatingRowsStyle.Font = font;
+            themeStyle.AlternatingRowsStyle.SelectionBackColor = themeStyle.RowsStyle.SelectionBackColor;
+            themeStyle.AlternatingRowsStyle.SelectionForeColor = themeStyle.RowsStyle.SelectionForeColor;
+        }
     }
 }

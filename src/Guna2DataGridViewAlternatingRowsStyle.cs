@@ -18,19 +18,24 @@ namespace Guna.UI2.WinForms
 
         #region Properties
         [Description("The BackColor")]
-        public Color BackColor { get; set; }
+        public Color BackColor { get { return cellStyle.BackColor; } set { cellStyle.BackColor = value; } }
 
         [Description("The ForeColor")]
-        public Color ForeColor { get; set; }
+        public Color ForeColor { get { return cellStyle.ForeColor; } set { cellStyle.ForeColor = value; } }
 
         [Description("The font style")]
-        public Font Font { get; set; }
+        public Font Font { get { return cellStyle.Font; } set { cellStyle.Font = value; } }
 
         [Description("The Selection BackColor")]
-        public Color SelectionBackColor { get; set; }
+        public Color SelectionBackColor { get { return cellStyle.SelectionBackColor; } set { cellStyle.SelectionBackColor = value; } }
 
         [Description("The Selection ForeColor")]
-        public Color SelectionForeColor { get; set; }
+        public Color SelectionForeColor { get { return cellStyle.SelectionForeColor; } set { cellStyle.SelectionForeColor = value; } }
         #endregion
+
+        public Guna2DataGridViewAlternatingRowsStyle(DataGridViewCellStyle cellStyle)
+        {
+            this.cellStyle = cellStyle;
+        }
     }
 }

@@ -19,22 +19,28 @@ namespace Guna.UI2.WinForms
 
         #region Properties
         [Description("The height size mode")]
-        public DataGridViewColumnHeadersHeightSizeMode HeaightSizeMode { get; set; }
+        public DataGridViewColumnHeadersHeightSizeMode HeaightSizeMode { get { return dataGridView.ColumnHeadersHeightSizeMode; } set { dataGridView.ColumnHeadersHeightSizeMode = value; } }
 
         [Description("The height")]
-        public int Height { get; set; }
+        public int Height { get { return dataGridView.ColumnHeadersHeight; } set { dataGridView.ColumnHeadersHeight = value; } }
 
         [Description("The DataGridView HeaderBorderStyle ")]
-        public DataGridViewHeaderBorderStyle BorderStyle { get; set; }
+        public DataGridViewHeaderBorderStyle BorderStyle { get { return dataGridView.ColumnHeadersBorderStyle; } set { dataGridView.ColumnHeadersBorderStyle = value; } }
 
         [Description("The BackColor")]
-        public Color BackColor { get; set; }
+        public Color BackColor { get { return cellStyle.BackColor; } set { cellStyle.BackColor = value; } }
 
         [Description("The ForeColor")]
-        public Color ForeColor { get; set; }
+        public Color ForeColor { get { return cellStyle.ForeColor; } set { cellStyle.ForeColor = value; } }
 
         [Description("The Font style")]
-        public Font Font { get; set; }
+        public Font Font { get { return cellStyle.Font; } set { cellStyle.Font = value; } }
         #endregion
+
+        public Guna2DataGridViewHeaderStyle(Guna2DataGridView dataGridView, DataGridViewCellStyle cellStyle)
+        {
+            this.dataGridView = dataGridView;
+            this.cellStyle = cellStyle;
+        }
     }
 }

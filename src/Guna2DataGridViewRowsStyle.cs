@@ -19,28 +19,34 @@ namespace Guna.UI2.WinForms
 
         #region Properties
         [Description("The Dheight")]
-        public int Height { get; set; }
+        public int Height { get { return dataGridView.RowTemplate.Height; } set { dataGridView.RowTemplate.Height = value; } }
 
         /// <summary>
         /// Uses DataGridViewCellBorderStyle, a different enum from the header style's
         /// DataGridViewHeaderBorderStyle, so values cannot be copied between them.
         /// </summary>
-        public DataGridViewCellBorderStyle BorderStyle { get; set; }
+        public DataGridViewCellBorderStyle BorderStyle { get { return dataGridView.CellBorderStyle; } set { dataGridView.CellBorderStyle = value; } }
 
         [Description("The BackColor")]
-        public Color BackColor { get; set; }
+        public Color BackColor { get { return cellStyle.BackColor; } set { cellStyle.BackColor = value; } }
 
         [Description("The ForeColor")]
-        public Color ForeColor { get; set; }
+        public Color ForeColor { get { return cellStyle.ForeColor; } set { cellStyle.ForeColor = value; } }
 
         [Description("The font style")]
-        public Font Font { get; set; }
+        public Font Font { get { return cellStyle.Font; } set { cellStyle.Font = value; } }
 
         [Description("The Selection BackColor")]
-        public Color SelectionBackColor { get; set; }
+        public Color SelectionBackColor { get { return cellStyle.SelectionBackColor; } set { cellStyle.SelectionBackColor = value; } }
 
         [Description("The selection ForeColor")]
-        public Color SelectionForeColor { get; set; }
+        public Color SelectionForeColor { get { return cellStyle.SelectionForeColor; } set { cellStyle.SelectionForeColor = value; } }
         #endregion
+
+        public Guna2DataGridViewRowsStyle(Guna2DataGridView dataGridView, DataGridViewCellStyle cellStyle)
+        {
+            this.dataGridView = dataGridView;
+            this.cellStyle = cellStyle;
+        }
     }
 }

@@ -36,13 +36,21 @@ namespace Guna.UI2.WinForms
         public Guna2DataGridViewAlternatingRowsStyle AlternatingRowsStyle { get; set; }
 
         [Description("The BackColor")]
-        public Color BackColor { get; set; }
+        public Color BackColor { get { return dataGridView.BackgroundColor; } set { dataGridView.BackgroundColor = value; } }
 
         [Description("The grid color")]
-        public Color GridColor { get; set; }
+        public Color GridColor { get { return dataGridView.GridColor; } set { dataGridView.GridColor = value; } }
 
         [Description("The readonly property")]
-        public bool ReadOnly { get; set; }
+        public bool ReadOnly { get { return dataGridView.ReadOnly; } set { dataGridView.ReadOnly = value; } }
         #endregion
+
+        public Guna2DataGridViewThemeStyle(Guna2DataGridView dataGridView)
+        {
+            this.dataGridView = dataGridView;
+            RowsStyle = rowsStyle = new Guna2DataGridViewRowsStyle(dataGridView, dataGridView.DefaultCellStyle);
+            HeaderStyle = headerStyle = new Guna2DataGridViewHeaderStyle(dataGridView, dataGridView.ColumnHeadersDefaultCellStyle);
+            AlternatingRowsStyle = alternatingRowsStyle = new Guna2DataGridViewAlternatingRowsStyle(dataGridView.AlternatingRowsDefaultCellStyle);
+        }
     }
 }

@@ -42,20 +42,68 @@ namespace Guna.UI2.WinForms
 		/// </summary>
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public ProfessionalColorTable ColorTable { get; set; }
+		public ProfessionalColorTable ColorTable { get { return colorTable; } set { colorTable = value; } }
 
-		public Color SeparatorColor { get; set; }
+		public Color SeparatorColor { get { return separatorColor; } set { separatorColor = value; } }
 
-		public Color BorderColor { get; set; }
+		public Color BorderColor { get { return borderColor; } set { borderColor = value; } }
 
-		public Color ArrowColor { get; set; }
+		public Color ArrowColor { get { return arrowColor; } set { arrowColor = value; } }
 
-		public Color SelectionArrowColor { get; set; }
+		public Color SelectionArrowColor { get { return selectionArrowColor; } set { selectionArrowColor = value; } }
 
-		public Color SelectionBackColor { get; set; }
+		public Color SelectionBackColor { get { return selectionBackColor; } set { selectionBackColor = value; } }
 
-		public Color SelectionForeColor { get; set; }
+		public Color SelectionForeColor { get { return selectionForeColor; } set { selectionForeColor = value; } }
 
-		public TextRenderingHint TextRenderingHint { get; set; }
+		public TextRenderingHint TextRenderingHint { get { return textRenderingHint; } set { textRenderingHint = value; } }
+
+		public Guna2ToolStripProfessionalRenderer(Guna2ContextMenuStrip contextMenuStrip)
+			: this(contextMenuStrip, new ProfessionalColorTable())
+		{
+		}
+
+		private Guna2ToolStripProfessionalRenderer(Guna2ContextMenuStrip contextMenuStrip, ProfessionalColorTable colorTable)
+			: base(colorTable)
+		{
+			this.contextMenuStrip = contextMenuStrip;
+			this.colorTable = colorTable;
+		}
+
+		protected override void OnRenderSeparator(ToolStripSeparatorRenderEventArgs e)
+		{
+			int y = e.Item.Height / 2;
+			using (var pen = new Pen(separatorColor))
+				e.Graphics.DrawLine(pen, e.Item.ContentRectangle.X + 25, y, e.Item.ContentRectangle.Right, y);
+		}
+
+		protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
+		{
+			using (var pen = new Pen(borderColor))
+				e.Graphics.DrawRectangle(pen, 0, 0, e.ToolStrip.Width - 1, e.ToolStrip.Height - 1);
+		}
+
+		protected override void OnRenderArrow(ToolStripArrowRenderEventArgs e)
+		{
+			e.ArrowColor = e.Item != null && e.Item.Selected ? selectionArrowColor : arrowColor;
+			base.OnRenderArrow(e);
+		}
+
+		protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
+		{
+			if (e.Item.Selected && e.Item.Enabled && selectionBackColor != Color.Transparent)
+				using (var brush = new SolidBrush(selectionBackColor))
+					e.Graphics.FillRectangle(brush, new Rectangle(2, 0, e.Item.Width - 4, e.Item.Height));
+			else
+				base.OnRenderMenuItemBackground(e);
+		}
+
+		protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
+		{
+			if (e.Item.Selected && selectionForeColor != Color.Transparent)
+				e.TextColor = selectionForeColor;
+			e.Graphics.TextRenderingHint = textRenderingHint;
+			base.OnRenderItemText(e);
+		}
 	}
 }
