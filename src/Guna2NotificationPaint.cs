@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Security.Permissions;
+using System.Drawing.Drawing2D;
+using Guna.UI2.WinForms.Helpers;
 
 namespace Guna.UI2.WinForms
 {
@@ -35,22 +37,22 @@ namespace Guna.UI2.WinForms
         [DefaultValue(typeof(Color), "255, 128, 0")]
         [Browsable(true)]
         [Description("The BackColor that will fill the control.")]
-        public Color FillColor { get; set; }
+        public Color FillColor { get { return fillColor; } set { fillColor = value; Refresh(); } }
 
         [Browsable(true)]
         [DefaultValue(4)]
         [Description("The curve angle of the control on all angles.")]
-        public int BorderRadius { get; set; }
+        public int BorderRadius { get { return borderRadius; } set { borderRadius = value; Refresh(); } }
 
         [Description("The control's border color.")]
         [Browsable(true)]
         [DefaultValue(typeof(Color), "White")]
-        public Color BorderColor { get; set; }
+        public Color BorderColor { get { return borderColor; } set { borderColor = value; Refresh(); } }
 
         [Browsable(true)]
         [DefaultValue(typeof(Color), "White")]
         [Description("The foreground color of this control, which is used to display text.")]
-        public Color ForeColor { get; set; }
+        public Color ForeColor { get { return foreColor; } set { foreColor = value; Refresh(); } }
 
         /// <summary>
         /// The default is the string "0", not an empty string, so the designer leaves Text out of
@@ -58,35 +60,48 @@ namespace Guna.UI2.WinForms
         /// </summary>
         [DefaultValue("0")]
         [Description("The control's text.")]
-        public string Text { get; set; }
+        public string Text { get { return text; } set { text = value; Refresh(); } }
 
         [Browsable(true)]
         [Description("The border thickness. The higher the value, the thicker the border.")]
         [DefaultValue(1)]
-        public int BorderThickness { get; set; }
+        public int BorderThickness { get { return borderThickness; } set { borderThickness = value; Refresh(); } }
 
         [DefaultValue(true)]
-        public bool Visible { get; set; }
+        public bool Visible { get { return visible; } set { visible = value; Refresh(); } }
 
         [DefaultValue(typeof(Point), "0, 0")]
-        public Point Location { get; set; }
+        public Point Location { get { return location; } set { location = value; Refresh(); } }
 
         [DefaultValue(typeof(Size), "18, 18")]
-        public Size Size { get; set; }
+        public Size Size { get { return size; } set { size = value; Refresh(); } }
 
-        [DefaultValue(typeof(Font), "Segoe UI, 8.23pt, style=Bold")]
-        public Font Font { get; set; }
+        [DefaultValue(typeof(Font), "Segoe UI, 8.25pt, style=Bold")]
+        public Font Font { get { return font; } set { font = value; Refresh(); } }
 
         [DefaultValue(typeof(Control), "")]
         [Description("The target control to apply curves to the edges")]
         [Browsable(true)]
-        public Control TargetControl { get; set; }
+        public Control TargetControl
+        {
+            get { return targetControl; }
+            set
+            {
+                if (targetControl != null)
+                    targetControl.Paint -= OnTargetPaint;
+                Refresh();
+                targetControl = value;
+                if (value != null)
+                    value.Paint += OnTargetPaint;
+                Refresh();
+            }
+        }
 
         [DefaultValue(Enums.CustomContentAlignment.Custom)]
-        public Enums.CustomContentAlignment Alignment { get; set; }
+        public Enums.CustomContentAlignment Alignment { get { return alignment; } set { alignment = value; Refresh(); } }
 
         [DefaultValue(typeof(Point), "0, 0")]
-        public Point Offset { get; set; }
+        public Point Offset { get { return offset; } set { offset = value; Refresh(); } }
         /// <summary>
         /// Badge bounds in its own coordinates, one pixel smaller than Size so that a one-pixel
         /// outline drawn on it stays inside Size; the default 18x18 gives 17x17.
@@ -105,5 +120,53 @@ namespace Guna.UI2.WinForms
             }
         }
         #endregion Properties
+
+        public Guna2NotificationPaint()
+        {
+            fillColor = Color.FromArgb(255, 128, 0);
+            borderRadius = 4;
+            borderColor = foreColor = Color.White;
+            text = "0";
+            borderThickness = 1;
+            visible = true;
+            size = new Size(18, 18);
+            font = new Font("Segoe UI", 8.25F, FontStyle.Bold);
+        }
+
+        private void Refresh()
+        {
+            targetControl?.Invalidate();
+        }
+
+        /// <summary>
+        /// Where the badge stands on the target: Alignment's place moved by Offset, or Location
+        /// when Custom.
+        /// </summary>
+        private Point BadgeLocation
+        {
+            get
+            {
+                if (alignment == Enums.CustomContentAlignment.Custom || targetControl == null)
+                    return location;
+                int place = (int)alignment - 1;
+                var free = targetControl.ClientSize - size;
+                return new Point(free.Width * (place % 3) / 2 + offset.X, free.Height * (place / 3) / 2 + offset.Y);
+            }
+        }
+
+        private void OnTargetPaint(object sender, PaintEventArgs e)
+        {
+            if (!visible)
+                return;
+            var rect = BadgeRectangle;
+            rect.Offset(BadgeLocation);
+            using (var path = GraphicsHelper.RoundedPath(rect, borderRadius, null))
+            using (var brush = new SolidBrush(foreColor))
+            using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            {
+                GraphicsHelper.PaintShape(e.Graphics, path, null, fillColor, Color.Empty, LinearGradientMode.Horizontal, borderColor, borderThickness, DashStyle.Solid, Color.Empty, Padding.Empty);
+                e.Graphics.DrawString(text, font, brush, rect, format);
+            }
+        }
     }
 }
