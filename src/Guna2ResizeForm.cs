@@ -22,7 +22,16 @@ namespace Guna.UI2.WinForms
         [Description("The target form to apply resizing a borderless form.")]
         [DefaultValue(typeof(Form), "")]
         [Browsable(true)]
-        public Form TargetForm { get; set; }
+        public Form TargetForm
+        {
+            get { return targetForm; }
+            set
+            {
+                resizeHandler?.Release();
+                targetForm = value;
+                resizeHandler = value == null ? null : new OldResizeHandler(value);
+            }
+        }
         #endregion
     }
 }

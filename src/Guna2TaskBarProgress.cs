@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Guna.UI2.WinForms.Suite;
 
 namespace Guna.UI2.WinForms
 {
@@ -33,7 +34,7 @@ namespace Guna.UI2.WinForms
 
 		private EventHandler valueChangedHandler;
 
-		private TaskbarStates state = TaskbarStates.NoProgress;
+		private TaskbarStates state = TaskbarStates.Normal;
 
 		private int maximum;
 
@@ -41,7 +42,19 @@ namespace Guna.UI2.WinForms
 
 		private int value;
 
-		public Form TargetForm { get; set; }
+		public Form TargetForm
+		{
+			get { return targetForm; }
+			set
+			{
+				if (targetForm != null)
+					targetForm.HandleCreated -= OnHandleCreated;
+				targetForm = value;
+				if (value != null)
+					value.HandleCreated += OnHandleCreated;
+				Report();
+			}
+		}
 
 		public event EventHandler StateChanged;
 
@@ -55,23 +68,53 @@ namespace Guna.UI2.WinForms
 		/// DefaultValue decides when the designer writes State and what Reset restores.
 		/// </summary>
 		[DefaultValue(TaskbarStates.Normal)]
-		public TaskbarStates State { get; set; }
+		public TaskbarStates State { get { return state; } set { if (state != value) { state = value; StateChanged?.Invoke(this, EventArgs.Empty); Report(); } } }
 
 		[Browsable(true)]
 		[Description("The control's maximum value.")]
 		[DefaultValue(100)]
-		public virtual int Maximum { get; set; }
+		public virtual int Maximum { get { return maximum; } set { Change(ref maximum, value, MaximumChanged); } }
 
 		[Description("The control's minimum value.")]
 		[DefaultValue(0)]
 		[Browsable(true)]
-		public virtual int Minimum { get; set; }
+		public virtual int Minimum { get { return minimum; } set { Change(ref minimum, value, MinimumChanged); } }
 
 		/// <summary>
 		/// Value carries no Browsable attribute.
 		/// </summary>
 		[DefaultValue(0)]
 		[Description("Gets or sets the current position of the progress bar.")]
-		public virtual int Value { get; set; }
+		public virtual int Value { get { return value; } set { Change(ref this.value, value, ValueChanged); } }
+
+		public Guna2TaskBarProgress()
+		{
+			maximum = 100;
+		}
+
+		private void Change(ref int field, int newValue, EventHandler changed)
+		{
+			if (field == newValue)
+				return;
+			field = newValue;
+			changed?.Invoke(this, EventArgs.Empty);
+			Report();
+		}
+
+		private void OnHandleCreated(object sender, EventArgs e)
+		{
+			Report();
+		}
+
+		/// <summary>
+		/// Hands the state and the value, relative to Minimum, to the taskbar for the form's handle.
+		/// </summary>
+		private void Report()
+		{
+			if (targetForm == null || !targetForm.IsHandleCreated)
+				return;
+			TaskbarManager.SetState(targetForm.Handle, state);
+			TaskbarManager.SetValue(targetForm.Handle, (ulong)Math.Max(0, value - minimum), (ulong)Math.Max(0, maximum - minimum));
+		}
 	}
 }
