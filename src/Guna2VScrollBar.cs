@@ -24,6 +24,22 @@ namespace Guna.UI2.WinForms
 		[Description("Bind scrollbar to selected control, e.g: 'Panel', 'FlowLayoutPanel', 'UserControl', 'ContainerControl' or 'TextBox', 'RichTextBox', 'DataGridView', 'ListBox', 'CheckedListBox' and 'TreeView'.'")]
 		[Browsable(true)]
 		[DefaultValue(typeof(Control), "")]
-		public override Control BindingContainer { get; set; }
+		public override Control BindingContainer
+		{
+			get { return bindingContainer; }
+			set
+			{
+				bindingContainer = value;
+				scrollHelper?.Release();
+				scrollHelper = value == null ? null : new ScrollBindingHelper(value, this);
+			}
+		}
+
+		public Guna2VScrollBar()
+		{
+			Size = new Size(18, 200);
+		}
+
+		internal override bool Vertical => true;
 	}
 }

@@ -25,5 +25,11 @@ namespace Guna.UI2.WinForms
 		[Category("Appearance")]
 		[DefaultValue(1.5f)]
 		public override float CircleSize { get; set; }
+
+		public Guna2WinProgressIndicator()
+		{
+			Style = ProgressIndicatorStyle.Windows;
+			CircleSize = 1.5f;
+		}
 	}
 }
