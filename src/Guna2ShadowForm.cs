@@ -112,7 +112,7 @@ namespace Guna.UI2.WinForms
             if (!shadowForm.Visible)
             {
                 shadowForm.Show();
-                targetForm.BringToFront();
+                targetForm.BeginInvoke((Action)targetForm.BringToFront);
             }
             if (first)
                 Load?.Invoke(this, EventArgs.Empty);
