@@ -54,16 +54,7 @@ namespace Guna.UI2.WinForms
 		public Control TargetControl
 		{
 			get { return targetControl; }
-			set
-			{
-				if (targetControl != null)
-					targetControl.Paint -= OnTargetPaint;
-				Refresh();
-				targetControl = value;
-				if (value != null)
-					value.Paint += OnTargetPaint;
-				Refresh();
-			}
+			set { targetControl = GraphicsHelper.Retarget(targetControl, value, OnTargetPaint); }
 		}
 
 		/// <summary>
