@@ -587,10 +587,7 @@ namespace Guna.UI2.WinForms
         /// </summary>
         private void Animate(AnimationManager manager, bool on)
         {
-            if (Animated)
-                manager.StartNewAnimation(on);
-            else
-                manager.SetProgress(on ? 1 : 0);
+            manager.Animate(Animated, on);
             Invalidate();
         }
 

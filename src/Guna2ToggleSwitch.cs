@@ -137,10 +137,7 @@ namespace Guna.UI2.WinForms
 				if (isChecked == value)
 					return;
 				isChecked = value;
-				if (animated)
-					animationManager.StartNewAnimation(value);
-				else
-					animationManager.SetProgress(value ? 1 : 0);
+				animationManager.Animate(animated, value);
 				Invalidate();
 				CheckedChanged?.Invoke(this, EventArgs.Empty);
 			}

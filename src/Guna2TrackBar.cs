@@ -233,8 +233,11 @@ namespace Guna.UI2.WinForms
 		{
 			if (isDragging)
 				MoveBy(ValueAt(e.X), ScrollEventType.ThumbTrack);
-			thumbHovered = ThumbRectangle.Contains(e.Location);
-			Invalidate();
+			if (thumbHovered != ThumbRectangle.Contains(e.Location))
+			{
+				thumbHovered = !thumbHovered;
+				Invalidate();
+			}
 			base.OnMouseMove(e);
 		}
 

@@ -54,5 +54,16 @@ namespace Guna.UI2.Material.Animation
             this.forward = forward;
             timer.Start();
         }
+
+        /// <summary>
+        /// Runs towards 1 (on) or 0 when animated, else sets the progress there at once.
+        /// </summary>
+        public void Animate(bool animated, bool on)
+        {
+            if (animated)
+                StartNewAnimation(on);
+            else
+                SetProgress(on ? 1 : 0);
+        }
     }
 }
