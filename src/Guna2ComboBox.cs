@@ -170,12 +170,12 @@ namespace Guna.UI2.WinForms
         [DefaultValue(typeof(Color), "White")]
         [Description("The BackColor that will fill the control.")]
         [Browsable(true)]
-        public virtual Color FillColor { get; set; }
+        public virtual Color FillColor { get { return fillColor; } set { fillColor = value; Invalidate(); } }
 
         [DefaultValue(typeof(Color), "217, 221, 226")]
         [Description("The control's border color.")]
         [Browsable(true)]
-        public virtual Color BorderColor { get; set; }
+        public virtual Color BorderColor { get { return borderColor; } set { borderColor = value; Invalidate(); } }
 
         [DefaultValue(typeof(Color), "136, 191, 255")]
         [Description("The focused color.")]

@@ -38,7 +38,7 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         [DefaultValue(false)]
         [Description("If true, the border on the control is rounded off automatically.")]
-        public virtual bool AutoRoundedCorners { get; set; }
+        public virtual bool AutoRoundedCorners { get { return autoRoundedCorners; } set { autoRoundedCorners = value; Invalidate(); } }
 
         /// <summary>
         /// Uses CustomizableEdgesConverter for the property grid and Content serialization, so the
@@ -56,7 +56,7 @@ namespace Guna.UI2.WinForms
         [DefaultValue(DashStyle.Solid)]
         [Description("The css-like style of the border. You can customize the border to meet your design needs.")]
         [Browsable(true)]
-        public DashStyle BorderStyle { get; set; }
+        public DashStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Invalidate(); } }
 
         [Browsable(true)]
         [Description("Shadow property of the control.")]
@@ -66,7 +66,7 @@ namespace Guna.UI2.WinForms
         [Description("The BackColor that will fill the control.")]
         [Browsable(true)]
         [DefaultValue(typeof(Color), "White")]
-        public virtual Color FillColor { get { return fillColor; } set { fillColor = value; } }
+        public virtual Color FillColor { get { return fillColor; } set { fillColor = value; Invalidate(); } }
 
         /// <summary>
         /// An empty string converts to Color.Empty, so with no color set the designer writes
@@ -75,17 +75,17 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         [DefaultValue(typeof(Color), "")]
         [Description("The control's border color.")]
-        public virtual Color BorderColor { get; set; }
+        public virtual Color BorderColor { get { return borderColor; } set { borderColor = value; Invalidate(); } }
 
         [Browsable(true)]
         [DefaultValue(0)]
         [Description("The border thickness. The higher the value, the thicker the border.")]
-        public virtual int BorderThickness { get; set; }
+        public virtual int BorderThickness { get { return borderThickness; } set { borderThickness = value; Invalidate(); } }
 
         [Browsable(true)]
         [DefaultValue(typeof(Color), "")]
         [Description("Additional border color.")]
-        public virtual Color CustomBorderColor { get; set; }
+        public virtual Color CustomBorderColor { get { return customBorderColor; } set { customBorderColor = value; Invalidate(); } }
 
         /// <summary>
         /// Padding gives each side its own thickness, unlike the single BorderThickness value; all
@@ -94,17 +94,17 @@ namespace Guna.UI2.WinForms
         [Description("The thickness of the border. The higher the value, the thicker the border.")]
         [DefaultValue(typeof(Padding), "0, 0, 0, 0")]
         [Browsable(true)]
-        public virtual Padding CustomBorderThickness { get; set; }
+        public virtual Padding CustomBorderThickness { get { return customBorderThickness; } set { customBorderThickness = value; Invalidate(); } }
 
         [DefaultValue(0)]
         [Description("The curve angle of the control on all angles.")]
         [Browsable(true)]
-        public virtual int BorderRadius { get; set; }
+        public virtual int BorderRadius { get { return borderRadius; } set { borderRadius = value; Invalidate(); } }
 
         [Browsable(true)]
         [DefaultValue(false)]
         [Description("If true, the background will allow a transparent color.")]
-        public virtual bool UseTransparentBackground { get; set; }
+        public virtual bool UseTransparentBackground { get { return useTransparentBackground; } set { useTransparentBackground = value; Invalidate(); } }
         #endregion Properties
 
         public Guna2ContainerControl()

@@ -388,8 +388,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(LinearGradientMode.Horizontal)]
         public virtual LinearGradientMode GradientMode
         {
-            get;
-            set;
+            get { return gradientMode; }
+            set { gradientMode = value; Invalidate(); }
         }
 
         private Color fillColor2;
@@ -403,8 +403,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(typeof(Color), "255, 77, 165")]
         public virtual Color FillColor2
         {
-            get;
-            set;
+            get { return fillColor2; }
+            set { fillColor2 = value; Invalidate(); }
         }
 
         private GradientButtonState currentState;

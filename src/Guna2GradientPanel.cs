@@ -51,8 +51,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(false)]
         public virtual bool AutoRoundedCorners
         {
-            get;
-            set;
+            get { return autoRoundedCorners; }
+            set { autoRoundedCorners = value; Invalidate(); }
         }
 
         /// <summary>
@@ -92,8 +92,8 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         public DashStyle BorderStyle
         {
-            get;
-            set;
+            get { return borderStyle; }
+            set { borderStyle = value; Invalidate(); }
         }
 
         [DefaultValue(typeof(Color), "")]
@@ -101,8 +101,8 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         public virtual Color FillColor
         {
-            get;
-            set;
+            get { return fillColor; }
+            set { fillColor = value; Invalidate(); }
         }
 
         [Browsable(true)]
@@ -110,8 +110,8 @@ namespace Guna.UI2.WinForms
         [Description("The second fill BackColor in a gradient mode.")]
         public virtual Color FillColor2
         {
-            get;
-            set;
+            get { return fillColor2; }
+            set { fillColor2 = value; Invalidate(); }
         }
 
         [DefaultValue(typeof(Color), "")]
@@ -119,8 +119,8 @@ namespace Guna.UI2.WinForms
         [Description("The control's border color.")]
         public virtual Color BorderColor
         {
-            get;
-            set;
+            get { return borderColor; }
+            set { borderColor = value; Invalidate(); }
         }
 
         [Browsable(true)]
@@ -128,8 +128,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(0)]
         public virtual int BorderThickness
         {
-            get;
-            set;
+            get { return borderThickness; }
+            set { borderThickness = value; Invalidate(); }
         }
 
         [DefaultValue(typeof(Color), "")]
@@ -137,8 +137,8 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         public virtual Color CustomBorderColor
         {
-            get;
-            set;
+            get { return customBorderColor; }
+            set { customBorderColor = value; Invalidate(); }
         }
 
         [Browsable(true)]
@@ -146,8 +146,8 @@ namespace Guna.UI2.WinForms
         [Description("The thickness of the border. The higher the value, the thicker the border.")]
         public virtual Padding CustomBorderThickness
         {
-            get;
-            set;
+            get { return customBorderThickness; }
+            set { customBorderThickness = value; Invalidate(); }
         }
 
         [Description("The curve angle of the control on all angles.")]
@@ -155,8 +155,8 @@ namespace Guna.UI2.WinForms
         [Browsable(true)]
         public virtual int BorderRadius
         {
-            get;
-            set;
+            get { return borderRadius; }
+            set { borderRadius = value; Invalidate(); }
         }
 
         /// <summary>
@@ -168,8 +168,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(LinearGradientMode.Horizontal)]
         public virtual LinearGradientMode GradientMode
         {
-            get;
-            set;
+            get { return gradientMode; }
+            set { gradientMode = value; Invalidate(); }
         }
 
         [Browsable(true)]
@@ -177,8 +177,8 @@ namespace Guna.UI2.WinForms
         [DefaultValue(false)]
         public virtual bool UseTransparentBackground
         {
-            get;
-            set;
+            get { return useTransparentBackground; }
+            set { useTransparentBackground = value; Invalidate(); }
         }
 
         public Guna2GradientPanel()

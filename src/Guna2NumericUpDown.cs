@@ -144,16 +144,16 @@ namespace Guna.UI2.WinForms
 		[Browsable(true)]
 		public virtual Color FillColor
 		{
-			get;
-			set;
+			get { return _fillColor; }
+			set { _fillColor = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DefaultValue(typeof(Color), "213, 218, 223")]
 		[Description("The control's border color.")]
 		public virtual Color BorderColor
 		{
-			get;
-			set;
+			get { return _borderColor; }
+			set { _borderColor = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DefaultValue(1)]

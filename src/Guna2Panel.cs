@@ -34,8 +34,8 @@ namespace Guna.UI2.WinForms
 		[Description("If true, the border on the control is rounded off automatically.")]
 		public virtual bool AutoRoundedCorners
 		{
-			get;
-			set;
+			get { return _autoRoundedCorners; }
+			set { _autoRoundedCorners = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -55,8 +55,8 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(System.Drawing.Drawing2D.DashStyle.Solid)]
 		public System.Drawing.Drawing2D.DashStyle BorderStyle
 		{
-			get;
-			set;
+			get { return _borderStyle; }
+			set { _borderStyle = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -71,16 +71,16 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(typeof(Color), "")]
 		public virtual Color FillColor
 		{
-			get;
-			set;
+			get { return _fillColor; }
+			set { _fillColor = value; Invalidate(); }
 		}
 		[Description("The control's border color.")]
 		[Browsable(true)]
 		[DefaultValue(typeof(Color), "")]
 		public virtual Color BorderColor
 		{
-			get;
-			set;
+			get { return _borderColor; }
+			set { _borderColor = value; Invalidate(); }
 		}
 		/// <summary>
 		/// The default is 0 here, while the numeric control defaults to 1.
@@ -90,16 +90,16 @@ namespace Guna.UI2.WinForms
 		[DefaultValue(0)]
 		public virtual int BorderThickness
 		{
-			get;
-			set;
+			get { return _borderThickness; }
+			set { _borderThickness = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[Description("Additional border color.")]
 		[DefaultValue(typeof(Color), "")]
 		public virtual Color CustomBorderColor
 		{
-			get;
-			set;
+			get { return _customBorderColor; }
+			set { _customBorderColor = value; Invalidate(); }
 		}
 		/// <summary>
 		/// Thickness is set per side, in left, top, right, bottom order, separately from
@@ -110,24 +110,24 @@ namespace Guna.UI2.WinForms
 		[Description("The thickness of the border. The higher the value, the thicker the border.")]
 		public virtual Padding CustomBorderThickness
 		{
-			get;
-			set;
+			get { return _customBorderThickness; }
+			set { _customBorderThickness = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[Description("The curve angle of the control on all angles.")]
 		[DefaultValue(0)]
 		public virtual int BorderRadius
 		{
-			get;
-			set;
+			get { return _borderRadius; }
+			set { _borderRadius = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DefaultValue(false)]
 		[Description("If true, the background will allow a transparent color.")]
 		public virtual bool UseTransparentBackground
 		{
-			get;
-			set;
+			get { return _useTransparentBackground; }
+			set { _useTransparentBackground = value; Invalidate(); }
 		}
 		public Guna2Panel()
 		{

@@ -38,8 +38,8 @@ namespace Guna.UI2.WinForms
 		[Description("If true, the border on the control is rounded off automatically.")]
 		public virtual bool AutoRoundedCorners
 		{
-			get;
-			set;
+			get { return _autoRoundedCorners; }
+			set { _autoRoundedCorners = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -59,8 +59,8 @@ namespace Guna.UI2.WinForms
 		[Description("Set image rotation from 0 to 360.")]
 		public virtual float ImageRotate
 		{
-			get;
-			set;
+			get { return _imageRotate; }
+			set { _imageRotate = value; Invalidate(); }
 		}
 		/// <summary>
 		/// The default is the FlipOrientation member whose value is 0.
@@ -70,8 +70,8 @@ namespace Guna.UI2.WinForms
 		[Description("Set the image orientation to flip the image.")]
 		public virtual FlipOrientation ImageFlip
 		{
-			get;
-			set;
+			get { return _imageFlip; }
+			set { _imageFlip = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -86,24 +86,24 @@ namespace Guna.UI2.WinForms
 		[Description("The curve angle of the control on all angles.")]
 		public virtual int BorderRadius
 		{
-			get;
-			set;
+			get { return _borderRadius; }
+			set { _borderRadius = value; Invalidate(); }
 		}
 		[Browsable(true)]
 		[Description("The BackColor that will fill the control.")]
 		[DefaultValue(typeof(Color), "White")]
 		public virtual Color FillColor
 		{
-			get;
-			set;
+			get { return _fillColor; }
+			set { _fillColor = value; Invalidate(); }
 		}
 		[Description("If true, the background will allow a transparent color.")]
 		[Browsable(true)]
 		[DefaultValue(false)]
 		public virtual bool UseTransparentBackground
 		{
-			get;
-			set;
+			get { return _useTransparentBackground; }
+			set { _useTransparentBackground = value; Invalidate(); }
 		}
 		/// <summary>
 		/// This hides PictureBox.ImageLocation, which is not virtual, so code holding a plain

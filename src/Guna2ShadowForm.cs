@@ -107,6 +107,7 @@ namespace Guna.UI2.WinForms
             }
             panel.BorderRadius = borderRadius;
             panel.ShadowDecoration.Color = shadowColor;
+            panel.Invalidate();
             int depth = panel.ShadowDecoration.Depth;
             shadowForm.Bounds = new Rectangle(targetForm.Left, targetForm.Top, targetForm.Width + depth, targetForm.Height + depth);
             if (!shadowForm.Visible)

@@ -28,6 +28,10 @@ namespace Guna.UI2.Tests
             Assert.Equal(new Rectangle(100, 100, 305, 205), behind.Bounds);
             form.Location = new Point(150, 120);
             Assert.Equal(new Point(150, 120), behind.Location);
+            int repaints = 0;
+            behind.Controls[0].Invalidated += (s, e) => repaints++;
+            shadow.ShadowColor = Color.Red;
+            Assert.True(repaints > 0);
             form.Hide();
             Assert.False(behind.Visible);
             form.Show();

@@ -26,6 +26,18 @@ namespace Guna.UI2.Tests
         }
 
         [Fact]
+        public void AColourSetOnAShownPanelRepaintsIt()
+        {
+            var panel = OnForm(new Guna2Panel { FillColor = Color.Yellow }, 100, 60);
+            panel.FindForm().Show();
+            int invalidated = 0;
+            panel.Invalidated += (s, e) => invalidated++;
+            panel.FillColor = Color.Lime;
+            panel.FindForm().Close();
+            Assert.True(invalidated > 0);
+        }
+
+        [Fact]
         public void GradientPanelBlendsAlongGradientMode()
         {
             var panel = OnForm(new Guna2GradientPanel { FillColor = Color.Red, FillColor2 = Color.Blue, GradientMode = LinearGradientMode.Vertical }, 100, 100);
