@@ -33,6 +33,7 @@ namespace Guna.UI2.WinForms
 		private string _imageLocation;
 		private StreamReader _imageReader;
 		private Stream _imageStream;
+		private GraphicsState paintState;
 		[Browsable(true)]
 		[DefaultValue(false)]
 		[Description("If true, the border on the control is rounded off automatically.")]
@@ -122,7 +123,16 @@ namespace Guna.UI2.WinForms
 				if (string.IsNullOrEmpty(value))
 					base.ImageLocation = value;
 				else
-					Load(value);
+				{
+					try
+					{
+						Load(value);
+					}
+					catch (Exception)
+					{
+						Image = ErrorImage;
+					}
+				}
 			}
 		}
 		public Guna2PictureBox()
@@ -131,13 +141,25 @@ namespace Guna.UI2.WinForms
 			CustomizableEdges = new CustomizableEdges();
 			ShadowDecoration = new ShadowDecoration();
 			FillColor = Color.White;
+			// The first Paint handler: it gives the handlers the Graphics as OnPaint was given it.
+			Paint += (s, e) => e.Graphics.Restore(paintState);
+		}
+		/// <summary>
+		/// The shape and image, then the Paint event: PictureBox's own OnPaint, which raises it,
+		/// draws its image under an empty clip.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			paintState = e.Graphics.Save();
+			PaintImage(e.Graphics);
+			e.Graphics.SetClip(Rectangle.Empty);
+			base.OnPaint(e);
 		}
 		/// <summary>
 		/// The image inside the rounded shape, placed as SizeMode says, turned and mirrored.
 		/// </summary>
-		protected override void OnPaint(PaintEventArgs e)
+		private void PaintImage(Graphics g)
 		{
-			var g = e.Graphics;
 			using (var path = GraphicsHelper.PaintControl(this, g, UseTransparentBackground, BorderRadius, AutoRoundedCorners, CustomizableEdges, ShadowDecoration, FillColor, Color.Empty,
 				LinearGradientMode.Horizontal, Color.Empty, 0, DashStyle.Solid, Color.Empty, Padding.Empty))
 			{

@@ -73,8 +73,10 @@ namespace Guna.UI2.Tests
             Assert.True(Near(bmp.GetPixel(20, 8), Color.Red) && Near(bmp.GetPixel(20, 32), Color.Blue));
             Assert.True(Near(bmp.GetPixel(0, 0), Color.White));
             box.ImageRotate = 180;
+            new Guna2NotificationPaint { TargetControl = box, Text = "" };
             bmp = Draw(box);
             Assert.True(Near(bmp.GetPixel(20, 8), Color.Blue) && Near(bmp.GetPixel(20, 32), Color.Red));
+            Assert.True(Near(bmp.GetPixel(9, 9), Color.FromArgb(255, 128, 0)));
             box.ImageRotate = 0;
             box.ImageFlip = FlipOrientation.Vertical;
             Assert.True(Near(Draw(box).GetPixel(20, 8), Color.Blue));
@@ -105,10 +107,15 @@ namespace Guna.UI2.Tests
         }
 
         [Fact]
-        public void TransparentBackgroundShowsTheParentAroundTheShape()
+        public void TransparentBackgroundShowsTheParentsDrawingAroundTheShape()
         {
-            var panel = OnForm(new Guna2Panel { BorderRadius = 20, FillColor = Color.Blue, BackColor = Color.White, UseTransparentBackground = true }, 100, 60);
-            Assert.True(Near(Draw(panel).GetPixel(1, 1), Color.Lime));
+            var gradient = OnForm(new Guna2GradientPanel { FillColor = Color.Red, FillColor2 = Color.Yellow, GradientMode = LinearGradientMode.Vertical, BackColor = Color.Gray }, 120, 80);
+            var panel = new Guna2Panel { BorderRadius = 20, FillColor = Color.Blue, BackColor = Color.White, UseTransparentBackground = true, Bounds = new Rectangle(10, 10, 100, 60) };
+            var clear = new Guna2Panel { BorderRadius = 20, FillColor = Color.Blue, BackColor = Color.Transparent, Bounds = new Rectangle(10, 10, 100, 60) };
+            gradient.Controls.AddRange(new Control[] { panel, clear });
+            var under = Draw(gradient).GetPixel(11, 11);
+            Assert.True(Near(Draw(panel).GetPixel(1, 1), under, 10) && Near(Draw(clear).GetPixel(1, 1), under, 10));
+            Assert.True(Near(Draw(panel).GetPixel(50, 30), Color.Blue));
         }
 
         [Fact]
@@ -120,6 +127,9 @@ namespace Guna.UI2.Tests
             var box = new Guna2PictureBox { ImageLocation = file };
             Assert.Equal(new Size(7, 5), box.Image.Size);
             Assert.Equal(file, box.ImageLocation);
+            box.ImageLocation = "missing.png";
+            Assert.Same(box.ErrorImage, box.Image);
+            Assert.Equal("missing.png", box.ImageLocation);
         }
     }
 }
