@@ -550,6 +550,7 @@ namespace Guna.UI2.WinForms
         public Guna2GradientCircleButton()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor | ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, false);
             OwnerState = ownerState = new OwnerButtonState { Owner = this };
             ShadowDecoration = shadowDecoration = new ShadowDecoration();
             CustomImages = customImages = new ButtonImages();
@@ -645,9 +646,21 @@ namespace Guna.UI2.WinForms
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Space)
                 PerformClick();
             base.OnKeyUp(e);
+        }
+
+        /// <summary>
+        /// Enter clicks the focused button here, before the form's own handling of Enter (the
+        /// AcceptButton's) sees it.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Enter)
+                return base.ProcessDialogKey(keyData);
+            PerformClick();
+            return true;
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -677,6 +690,11 @@ namespace Guna.UI2.WinForms
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location))
+            {
+                OnClick(e);
+                OnMouseClick(e);
+            }
             isPressed = false;
             mouseState = isHovered ? MouseState.Hover : MouseState.None;
             Animate(AnimationManager, false);

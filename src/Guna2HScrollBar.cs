@@ -23,7 +23,7 @@ namespace Guna.UI2.WinForms
         public Guna2HScrollBar()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
-            SetStyle(ControlStyles.Selectable, false);
+            TabStop = false;
             BackColor = Color.FromArgb(232, 232, 232);
             ForeColor = Color.FromArgb(160, 160, 160);
         }
@@ -103,6 +103,7 @@ namespace Guna.UI2.WinForms
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            Focus();
             var thumb = ThumbRectangle;
             int at = Vertical ? e.Y : e.X, start = Vertical ? thumb.Y : thumb.X;
             if (thumb.Contains(e.Location))

@@ -263,7 +263,7 @@ namespace Guna.UI2.WinForms
 		[Description("Sets the Numeric Control's foreground color.")]
 		public Color ForeColor
 		{
-			get { return _numericUpDown.ForeColor; }
+			get { return base.ForeColor; }
 			set { _numericUpDown.ForeColor = base.ForeColor = value; Invalidate(); }
 		}
 		[Description("Gets or sets the font of the text displayed by the control.")]

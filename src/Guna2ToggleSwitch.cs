@@ -153,6 +153,7 @@ namespace Guna.UI2.WinForms
 		public Guna2ToggleSwitch()
 		{
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
+			SetStyle(ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, false);
 			animationManager.OnAnimationProgress += (s, e) => Invalidate();
 			Size = new Size(35, 20);
 		}
@@ -161,6 +162,19 @@ namespace Guna.UI2.WinForms
 		{
 			Checked = !Checked;
 			base.OnClick(e);
+		}
+
+		/// <summary>
+		/// A click is a left press and release over the switch, each one of a double click.
+		/// </summary>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location))
+			{
+				OnClick(e);
+				OnMouseClick(e);
+			}
+			base.OnMouseUp(e);
 		}
 
 		/// <summary>

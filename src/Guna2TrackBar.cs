@@ -213,7 +213,7 @@ namespace Guna.UI2.WinForms
 
 		protected override void OnMouseWheel(MouseEventArgs e)
 		{
-			int step = (maximum - minimum) / Math.Max(1, MouseWheelBarPartitions) * e.Delta / wheelDelta;
+			int step = Math.Max(1, (maximum - minimum) / Math.Max(1, MouseWheelBarPartitions)) * e.Delta / wheelDelta;
 			MoveBy(value + step, step > 0 ? ScrollEventType.SmallIncrement : ScrollEventType.SmallDecrement);
 			base.OnMouseWheel(e);
 		}

@@ -18,7 +18,8 @@ namespace Guna.UI2.Tests
             form.AcceptButton = button;
             int clicks = 0;
             button.Click += (s, e) => clicks++;
-            form.AcceptButton.PerformClick();
+            Raise(form, "ProcessDialogKey", Keys.Enter);
+            Raise(button, "OnKeyUp", new KeyEventArgs(Keys.Enter));
             Assert.Equal(1, clicks);
             Assert.Equal(DialogResult.OK, form.DialogResult);
             var bmp = Draw(button);

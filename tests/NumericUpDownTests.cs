@@ -46,6 +46,7 @@ namespace Guna.UI2.Tests
         {
             var numeric = OnForm(new Guna2NumericUpDown { BorderThickness = 2 }, 120, 36);
             numeric.FocusedState.BorderColor = Color.Red;
+            numeric.FocusedState.ForeColor = Color.Blue;
             var other = new Button();
             numeric.Parent.Controls.Add(other);
             var form = (Form)numeric.Parent;
@@ -58,6 +59,7 @@ namespace Guna.UI2.Tests
             Application.DoEvents();
             Assert.True(numeric.Focused);
             Assert.True(Near(Draw(numeric).GetPixel(60, 1), Color.Red));
+            Assert.Equal(Color.Black, numeric.ForeColor);
             other.Focus();
             Application.DoEvents();
             Assert.False(numeric.Focused);

@@ -33,6 +33,9 @@ namespace Guna.UI2.Tests
             bar.BindingContainer = list;
             bar.Value = 10;
             Assert.Equal(10, list.TopIndex);
+            panel.Parent.Controls.Add(bar);
+            Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Assert.True(bar.Focused);
             panel.FindForm().Close();
         }
 

@@ -34,6 +34,21 @@ namespace Guna.UI2.Tests
         }
 
         [Fact]
+        public void ToggleClicksOnEachLeftReleaseOverItOnly()
+        {
+            var toggle = Toggle();
+            foreach (var up in new[] { new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0), new MouseEventArgs(MouseButtons.Left, 1, 5, 50, 0) })
+                Raise(toggle, "OnMouseUp", up);
+            Assert.False(toggle.Checked);
+            for (int clicks = 1; clicks <= 2; clicks++)
+            {
+                Raise(toggle, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, clicks, 5, 5, 0));
+                Raise(toggle, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, clicks, 5, 5, 0));
+                Assert.Equal(clicks == 1, toggle.Checked);
+            }
+        }
+
+        [Fact]
         public void AnimatedToggleSlidesItsThumbToTheEnd()
         {
             var toggle = Toggle();
@@ -79,6 +94,9 @@ namespace Guna.UI2.Tests
             track.Maximum = 10;
             Assert.Equal(10, track.Value);
             Assert.Equal(2, changes);
+            track.Maximum = 15;
+            Raise(track, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 8, 10, 120));
+            Assert.Equal(11, track.Value);
         }
 
         [Fact]
