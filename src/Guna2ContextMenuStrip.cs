@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Guna.UI2.WinForms
@@ -27,6 +28,24 @@ namespace Guna.UI2.WinForms
         public Guna2ContextMenuStrip()
         {
             RenderStyle = new Guna2ToolStripProfessionalRenderer(this);
+        }
+
+        /// <summary>
+        /// As the menu opens, every drop-down under it, at any depth, draws with RenderStyle.
+        /// </summary>
+        protected override void OnOpening(CancelEventArgs e)
+        {
+            HandOnRenderStyle(Items);
+            base.OnOpening(e);
+        }
+
+        private void HandOnRenderStyle(ToolStripItemCollection items)
+        {
+            foreach (var item in items.OfType<ToolStripDropDownItem>().Where(item => item.HasDropDownItems))
+            {
+                item.DropDown.Renderer = renderStyle;
+                HandOnRenderStyle(item.DropDownItems);
+            }
         }
     }
 }

@@ -85,13 +85,13 @@ namespace Guna.UI2.WinForms
 
 		protected override void OnRenderArrow(ToolStripArrowRenderEventArgs e)
 		{
-			e.ArrowColor = e.Item != null && e.Item.Selected ? selectionArrowColor : arrowColor;
+			e.ArrowColor = e.Item != null && IsSelected(e.Item) ? selectionArrowColor : arrowColor;
 			base.OnRenderArrow(e);
 		}
 
 		protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
 		{
-			if (e.Item.Selected && e.Item.Enabled && selectionBackColor != Color.Transparent)
+			if (IsSelected(e.Item) && e.Item.Enabled && selectionBackColor != Color.Transparent)
 				using (var brush = new SolidBrush(selectionBackColor))
 					e.Graphics.FillRectangle(brush, new Rectangle(2, 0, e.Item.Width - 4, e.Item.Height));
 			else
@@ -100,10 +100,18 @@ namespace Guna.UI2.WinForms
 
 		protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
 		{
-			if (e.Item.Selected && selectionForeColor != Color.Transparent)
+			if (IsSelected(e.Item) && selectionForeColor != Color.Transparent)
 				e.TextColor = selectionForeColor;
 			e.Graphics.TextRenderingHint = textRenderingHint;
 			base.OnRenderItemText(e);
+		}
+
+		/// <summary>
+		/// Selected, or pressed as an item whose drop-down is open is (Mono does not select it).
+		/// </summary>
+		private static bool IsSelected(ToolStripItem item)
+		{
+			return item.Selected || item.Pressed;
 		}
 	}
 }

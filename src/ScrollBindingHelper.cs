@@ -57,9 +57,11 @@ namespace Guna.UI2.WinForms
             switch (control)
             {
                 case TextBoxBase text:
-                    maximum = text.GetLineFromCharIndex(text.TextLength);
+                    // Lines counted from the first one's number (0 on Windows, 1 on Mono); the first
+                    // character's distance from the top (up on Windows, down on Mono) is the scroll.
+                    maximum = text.GetLineFromCharIndex(text.TextLength) - text.GetLineFromCharIndex(0);
                     page = Math.Max(1, text.ClientSize.Height / Math.Max(1, text.Font.Height));
-                    position = text.GetLineFromCharIndex(text.GetCharIndexFromPosition(new Point(1, 1)));
+                    position = (int)Math.Round(Math.Abs(text.GetPositionFromCharIndex(0).Y) / (double)Math.Max(1, text.Font.Height));
                     break;
                 case ListBox list:
                     maximum = list.Items.Count - 1;

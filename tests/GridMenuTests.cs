@@ -56,6 +56,23 @@ namespace Guna.UI2.Tests
         }
 
         [Fact]
+        public void SubmenuDrawsWithItsRenderStyle()
+        {
+            var menu = new Guna2ContextMenuStrip();
+            var more = new ToolStripMenuItem("More");
+            menu.Items.Add(more);
+            more.DropDownItems.Add("Paste");
+            menu.RenderStyle = new Guna2ToolStripProfessionalRenderer(menu) { BorderColor = Color.Red };
+            menu.Show(new Point(0, 0));
+            more.ShowDropDown();
+            var drop = more.DropDown;
+            var bmp = new Bitmap(drop.Width, drop.Height);
+            drop.DrawToBitmap(bmp, new Rectangle(0, 0, drop.Width, drop.Height));
+            Assert.True(Near(bmp.GetPixel(0, drop.Height / 2), Color.Red));
+            menu.Close();
+        }
+
+        [Fact]
         public void ArrowTakesTheSelectionColourOnTheSelectedItem()
         {
             var menu = new Guna2ContextMenuStrip();
@@ -65,7 +82,8 @@ namespace Guna.UI2.Tests
             menu.Renderer.DrawArrow(args);
             Assert.Equal(menu.RenderStyle.ArrowColor, args.ArrowColor);
             menu.Show(new Point(0, 0));
-            item.Select();
+            item.DropDownItems.Add("Paste");
+            item.ShowDropDown();
             menu.Renderer.DrawArrow(args);
             Assert.Equal(menu.RenderStyle.SelectionArrowColor, args.ArrowColor);
             menu.Close();

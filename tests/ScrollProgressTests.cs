@@ -40,6 +40,23 @@ namespace Guna.UI2.Tests
         }
 
         [Fact]
+        public void TextBoxBindingFollowsTheText()
+        {
+            var text = OnForm(new TextBox { Multiline = true, Text = string.Join("\r\n", Enumerable.Range(0, 30)) }, 100, 100);
+            text.FindForm().Show();
+            var bar = new Guna2VScrollBar { BindingContainer = text };
+            Assert.Equal(29, bar.Maximum);
+            text.SelectionStart = text.TextLength;
+            text.ScrollToCaret();
+            Raise(text, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.End));
+            Assert.Equal(30 - bar.LargeChange, bar.Value);
+            bar.Value = 0;
+            Raise(text, "OnKeyUp", new KeyEventArgs(Keys.Up));
+            Assert.Equal(0, bar.Value);
+            text.FindForm().Close();
+        }
+
+        [Fact]
         public void BarKeepsItsValueInRangeAndSizesItsThumb()
         {
             var bar = OnForm(new Guna2HScrollBar { Maximum = 99, LargeChange = 25, BackColor = Color.White, ForeColor = Color.Red }, 200, 14);
@@ -72,11 +89,21 @@ namespace Guna.UI2.Tests
         [Fact]
         public void IndicatorsMoveAfterATick()
         {
-            foreach (var indicator in new Guna2ProgressIndicator[] { OnForm(new Guna2ProgressIndicator(), 60, 60), OnForm(new Guna2WinProgressIndicator(), 60, 60) })
+            foreach (var indicator in new Guna2ProgressIndicator[] { new Guna2ProgressIndicator { Size = new Size(60, 60) }, new Guna2WinProgressIndicator { Size = new Size(60, 60) } })
             {
-                indicator.FindForm().Show();
+                var panel = OnForm(new Panel(), 60, 60);
+                panel.Controls.Add(indicator);
+                panel.FindForm().Show();
                 var before = Draw(indicator);
                 bool Changed() { var now = Draw(indicator); for (int x = 0; x < 60; x++) for (int y = 0; y < 60; y++) if (now.GetPixel(x, y) != before.GetPixel(x, y)) return true; return false; }
+                Pump(Changed);
+                Assert.True(Changed());
+                panel.Hide();
+                Application.DoEvents();
+                before = Draw(indicator);
+                Pump(Changed, 0.3);
+                Assert.False(Changed());
+                panel.Show();
                 Pump(Changed);
                 Assert.True(Changed());
                 indicator.FindForm().Close();

@@ -44,11 +44,11 @@ namespace Guna.UI2.Tests
         }
 
         /// <summary>
-        /// Lets the form's timers run until done says so or two seconds pass.
+        /// Lets the form's timers run until done says so or the seconds pass.
         /// </summary>
-        public static void Pump(System.Func<bool> done)
+        public static void Pump(System.Func<bool> done, double seconds = 2)
         {
-            var end = System.DateTime.Now.AddSeconds(2);
+            var end = System.DateTime.Now.AddSeconds(seconds);
             while (!done() && System.DateTime.Now < end)
             {
                 Application.DoEvents();

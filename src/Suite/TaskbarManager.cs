@@ -30,7 +30,17 @@ namespace Guna.UI2.WinForms.Suite
         {
         }
 
-        private static readonly ITaskbarList3 taskbar = (ITaskbarList3)new TaskbarList();
+        private static readonly ITaskbarList3 taskbar = Create();
+
+        /// <summary>
+        /// The shell's taskbar list, initialised by HrInit before any other call, as it requires.
+        /// </summary>
+        private static ITaskbarList3 Create()
+        {
+            var list = (ITaskbarList3)new TaskbarList();
+            list.HrInit();
+            return list;
+        }
 
         public static void SetState(IntPtr handle, Guna2TaskBarProgress.TaskbarStates state)
         {
