@@ -443,8 +443,8 @@ namespace Guna.UI2.WinForms
 
             public override Color FillColor2
             {
-                get { return Owner.FillColor2; }
-                set { Owner.FillColor2 = value; Owner.Invalidate(); }
+                get { return Owner.fillColor2; }
+                set { Owner.fillColor2 = value; Owner.Invalidate(); }
             }
 
             public override Color ForeColor
