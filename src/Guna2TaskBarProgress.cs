@@ -107,14 +107,15 @@ namespace Guna.UI2.WinForms
 		}
 
 		/// <summary>
-		/// Hands the state and the value, relative to Minimum, to the taskbar for the form's handle.
+		/// Hands the value, relative to Minimum, and then the state to the taskbar for the form's
+		/// handle: a value shows the progress as Normal, so the state comes last to stand.
 		/// </summary>
 		private void Report()
 		{
 			if (targetForm == null || !targetForm.IsHandleCreated)
 				return;
-			TaskbarManager.SetState(targetForm.Handle, state);
 			TaskbarManager.SetValue(targetForm.Handle, (ulong)Math.Max(0, value - minimum), (ulong)Math.Max(0, maximum - minimum));
+			TaskbarManager.SetState(targetForm.Handle, state);
 		}
 	}
 }

@@ -89,9 +89,9 @@ namespace Guna.UI2.Tests
                 progress.Maximum = 110;
                 progress.Value = 40;
                 progress.Value = 40;
-                progress.State = Guna2TaskBarProgress.TaskbarStates.Paused;
+                progress.State = Guna2TaskBarProgress.TaskbarStates.Indeterminate;
                 var last = output.ToString().Trim().Split('\n').Last().Trim();
-                Assert.Equal("taskbar 0x" + handle.ToString("x") + ": Paused 30/100", last);
+                Assert.Equal("taskbar 0x" + handle.ToString("x") + ": Indeterminate 30/100", last);
             }
             finally
             {
