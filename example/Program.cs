@@ -17,13 +17,13 @@ namespace Example
         {
             Application.EnableVisualStyles();
             var form = new Form { Text = "Guna.UI2 controls", ClientSize = new Size(900, 600), BackColor = Color.WhiteSmoke, FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen };
-            Control Add(Control c, int x, int y, int w, int h) { c.SetBounds(x, y, w, h); form.Controls.Add(c); return c; }
+            T Add<T>(T c, int x, int y, int w, int h) where T : Control { c.SetBounds(x, y, w, h); form.Controls.Add(c); return c; }
 
             // Panels and picture box
-            var panel = (Guna2Panel)Add(new Guna2Panel { BorderRadius = 20, BorderColor = Color.Red, BorderThickness = 2, FillColor = Color.LightYellow }, 10, 10, 160, 100);
+            var panel = Add(new Guna2Panel { BorderRadius = 20, BorderColor = Color.Red, BorderThickness = 2, FillColor = Color.LightYellow }, 10, 10, 160, 100);
             panel.Controls.Add(new Label { Text = "Guna2Panel", Location = new Point(20, 40), AutoSize = true, BackColor = Color.LightYellow });
             Add(new Guna2GradientPanel { FillColor = Color.SkyBlue, FillColor2 = Color.MediumPurple, BorderRadius = 12, GradientMode = LinearGradientMode.Vertical }, 180, 10, 120, 100);
-            var container = (Guna2ContainerControl)Add(new Guna2ContainerControl { BorderRadius = 10 }, 310, 10, 120, 100);
+            var container = Add(new Guna2ContainerControl { BorderRadius = 10 }, 310, 10, 120, 100);
             container.ShadowDecoration.Enabled = true;
             var picture = new Bitmap(64, 64);
             using (var g = Graphics.FromImage(picture))
@@ -35,25 +35,25 @@ namespace Example
             Add(new Guna2PictureBox { Image = picture, BorderRadius = 16, ImageRotate = 30, SizeMode = PictureBoxSizeMode.Zoom, FillColor = Color.LightGray }, 440, 10, 100, 100);
 
             // Entry controls
-            var combo = (Guna2ComboBox)Add(new Guna2ComboBox { BorderRadius = 8 }, 10, 130, 160, 36);
+            var combo = Add(new Guna2ComboBox { BorderRadius = 8 }, 10, 130, 160, 36);
             combo.Items.AddRange(new object[] { "One", "Two", "Three" });
             combo.StartIndex = 1;
             Add(new Guna2NumericUpDown { Minimum = 0, Maximum = 10, DecimalPlaces = 1, Value = 2.5m, BorderRadius = 6 }, 180, 130, 120, 36);
-            var toggle = (Guna2ToggleSwitch)Add(new Guna2ToggleSwitch { Animated = true, Checked = true }, 310, 138, 50, 24);
+            var toggle = Add(new Guna2ToggleSwitch { Animated = true, Checked = true }, 310, 138, 50, 24);
             toggle.CheckedState.FillColor = Color.MediumSlateBlue;
-            var trackLabel = (Label)Add(new Label { Text = "50" }, 550, 140, 40, 20);
-            var track = (Guna2TrackBar)Add(new Guna2TrackBar(), 370, 136, 170, 28);
+            var trackLabel = Add(new Label { Text = "50" }, 550, 140, 40, 20);
+            var track = Add(new Guna2TrackBar(), 370, 136, 170, 28);
             track.ValueChanged += (s, e) => trackLabel.Text = track.Value.ToString();
 
             // Buttons
             int clicks = 0;
-            var circle = (Guna2GradientCircleButton)Add(new Guna2GradientCircleButton { Text = "0", FillColor = Color.DodgerBlue, FillColor2 = Color.HotPink, ForeColor = Color.White }, 10, 190, 70, 70);
+            var circle = Add(new Guna2GradientCircleButton { Text = "0", FillColor = Color.DodgerBlue, FillColor2 = Color.HotPink, ForeColor = Color.White }, 10, 190, 70, 70);
             circle.Click += (s, e) => circle.Text = (++clicks).ToString();
             Add(new Guna2GradientButton { Text = "Toggle", ButtonMode = ButtonMode.ToggleButton, FillColor = Color.SeaGreen, FillColor2 = Color.YellowGreen, ForeColor = Color.White }, 90, 205, 110, 40);
             Add(new Guna2GradientTileButton { Text = "Tile", Image = picture, ImageSize = new Size(32, 32), FillColor = Color.Orange, FillColor2 = Color.OrangeRed, ForeColor = Color.White }, 210, 185, 90, 80);
 
             // Grid and menu
-            var grid = (Guna2DataGridView)Add(new Guna2DataGridView(), 310, 180, 280, 130);
+            var grid = Add(new Guna2DataGridView(), 310, 180, 280, 130);
             grid.Columns.Add("name", "Name");
             grid.Columns.Add("size", "Size");
             grid.Rows.Add("Panel", "160 x 100");
@@ -70,11 +70,11 @@ namespace Example
 
             // Components painting on a target
             new Guna2NotificationPaint { TargetControl = circle, Text = "3", Alignment = CustomContentAlignment.TopRight, Offset = new Point(-18, 0) };
-            var starPanel = (Guna2Panel)Add(new Guna2Panel { FillColor = Color.White, BorderRadius = 6 }, 600, 10, 120, 120);
+            var starPanel = Add(new Guna2Panel { FillColor = Color.White, BorderRadius = 6 }, 600, 10, 120, 120);
             new Guna2ShapesTool { TargetControl = starPanel, PolygonSkip = 1, BorderThickness = 1, LineThickness = 1 };
 
             // Scrolling and progress
-            var scrolled = (Panel)Add(new Panel { AutoScroll = true, BackColor = Color.White }, 600, 140, 120, 170);
+            var scrolled = Add(new Panel { AutoScroll = true, BackColor = Color.White }, 600, 140, 120, 170);
             for (int i = 0; i < 15; i++)
                 scrolled.Controls.Add(new Label { Text = "Row " + i, Location = new Point(4, i * 24), AutoSize = true });
             Add(new Guna2VScrollBar { BindingContainer = scrolled }, 722, 140, 14, 170);
