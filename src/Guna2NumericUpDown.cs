@@ -282,11 +282,11 @@ namespace Guna.UI2.WinForms
 		public void BeginInit()
 		{
 			_initializing = true;
-			((ISupportInitialize)_numericUpDown).BeginInit();
+			_numericUpDown.BeginInit();
 		}
 		public void EndInit()
 		{
-			((ISupportInitialize)_numericUpDown).EndInit();
+			_numericUpDown.EndInit();
 			_initializing = false;
 		}
 		public Guna2NumericUpDown()
